@@ -981,8 +981,8 @@ namespace PageGen
         /// </summary>
         private void needs_publishing(bool yes, string what_changed)
         {
-            this.setting_changed = yes;
-            this.unpublished_changes = yes;
+            setting_changed = yes;
+            unpublished_changes = yes;
             if (published_website_url != "")
             {
                 if (yes)
@@ -1076,7 +1076,7 @@ namespace PageGen
 
         private void pictureBox1_DoubleClick(object sender, EventArgs e)
         {
-            if ((running == false) && (mask_events == false) && this.image_displayed == true)
+            if ((running == false) && (mask_events == false) && image_displayed == true)
             {
                 System.Diagnostics.Process.Start(ImageList[current_picture].Filename);
             }
