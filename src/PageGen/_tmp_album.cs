@@ -16,4 +16,12 @@ private void textBoxCaption_GotFocus(object sender, EventArgs e) { throw new Sys
 private void textBoxCaption_LostFocus(object sender, EventArgs e) { throw new System.NotImplementedException(); }
 private int create_main_page(bool supress_status, bool create_map) { throw new System.NotImplementedException(); }
 private void browser_open_refresh(bool target_changed, bool supress_status, bool render_slideshow) { throw new System.NotImplementedException(); }
+private void buttonThumbnailPlus_Click(object sender, EventArgs e) { }
+private void buttonThumbnailMinus_Click(object sender, EventArgs e) { }
+private void buttonFontSizePlus_Click(object sender, EventArgs e) { }
+private void buttonFontSizeMinus_Click(object sender, EventArgs e) { }
+private void checkBoxSort_CheckedChanged(object sender, EventArgs e) { }
+private void buttonSortOrder_Click(object sender, EventArgs e) { }
+private void look_control_changed(object sender, EventArgs e) { }
+private void panel_Out_DragDrop(object sender, DragEventArgs e) { }
 } }
