@@ -707,11 +707,13 @@ namespace PageGen
 
         /// <summary>
         /// GDI+ cannot create a PropertyItem directly, so one is borrowed from the source image and
-        /// overwritten. This throws when the source has no property items, as with many PNG and GIF
-        /// files.
+        /// overwritten. A source with no property items (plain JPEGs, many PNG and GIF files), or a
+        /// GDI+ that refuses the tag on a new bitmap (Mono's), leaves the copy without it.
         /// </summary>
         private void set_exif_property(System.Drawing.Image image, Image bmp,string @string, int id)
         {
+            if (bmp.PropertyItems.Length == 0)
+                return;
             System.Drawing.Imaging.PropertyItem property = bmp.PropertyItems[0];
             property.Id = id;
             // Type 2 is an ASCII string; the length counts the terminating zero byte appended to
@@ -719,7 +721,7 @@ namespace PageGen
             property.Type = 2;
             property.Len = @string.Length + 1;
             property.Value = System.Text.Encoding.ASCII.GetBytes(@string + "\0");
-            image.SetPropertyItem(property);
+            try { image.SetPropertyItem(property); } catch (NotSupportedException) { }
         }
 
         /// <summary>
