@@ -1,0 +1,59 @@
+using System;
+using System.IO;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using Xunit;
+
+namespace PageGen.Tests
+{
+    public class FormsTests
+    {
+        [Fact]
+        public void Settings_dialog_writes_what_retrieve_overall_settings_reads()
+        {
+            string cfg = TestEnv.FreshConfig();
+            Settings dialog = new Settings();
+            dialog.load_settings(new SettingsDescriptor());
+            TestEnv.Get<TextBox>(dialog, "textBoxSiteWidth").Text = "wide";
+            TestEnv.Get<TextBox>(dialog, "textBoxMainImageWidth").Text = "1500";
+            TestEnv.Get<TextBox>(dialog, "textBoxThumbnailHeight").Text = "200";
+            TestEnv.Get<ComboBox>(dialog, "comboBoxLightBox").SelectedIndex = 1;
+            dialog.checkBoxDisplayCaptionsOnLightbox.Checked = true;
+            TestEnv.Get<TextBox>(dialog, "textBoxCopyright").Text = "(c) Me";
+            TestEnv.Get<CheckBox>(dialog, "checkBoxUseDateTimeChecks").Checked = true;
+            TestEnv.Get<TextBox>(dialog, "textBoxAdminName").Text = "boss";
+            dialog.get_settings(new SettingsDescriptor());
+
+            Form1 form = (Form1)FormatterServices.GetUninitializedObject(typeof(Form1));
+            form.Settings = new SettingsDescriptor();
+            SettingsDescriptor s = form.retrieve_overall_settings(Path.Combine(cfg, "PhotoPageGen", "settings2.txt"));
+            Assert.Equal(new object[] { 1200, 1500, 200, 1, true, "(c) Me", true, "boss" },
+                new object[] { s.DefaultSiteWidth, s.MainImageWidth, s.DefaultThumbnailHeight, s.LightBox,
+                    s.LightBoxDisplayCaptions, s.Copyright, s.UseDateTimeChecks, s.AdminName });
+            Assert.Equal("boss", File.ReadAllText(Path.Combine(cfg, "PhotoPageGen", "Admin.txt")));
+        }
+
+        [Fact]
+        public void About_box_opens_and_shows_version_and_build_date()
+        {
+            TestEnv.FreshConfig();
+            Form1 form = new Form1();
+            string version = null, date = null;
+            EventHandler idle = (sender, e) =>
+            {
+                About about = TestEnv.Get<About>(form, "about");
+                if (about != null && about.Visible)
+                {
+                    version = about.labelVersion.Text;
+                    date = about.labelBuildDate.Text;
+                    about.Close();
+                }
+            };
+            Application.Idle += idle;
+            try { TestEnv.Call(form, "buttonAbout_Click", form, EventArgs.Empty); }
+            finally { Application.Idle -= idle; form.Dispose(); }
+            Assert.Equal("7.3", version);
+            Assert.Equal(File.GetLastWriteTime(typeof(Form1).Assembly.Location).ToString(), date);
+        }
+    }
+}
