@@ -1,1 +1,0 @@
-namespace PageGen { public partial class Form1 { private void InitializeComponent() { throw new System.NotImplementedException(); } } }
