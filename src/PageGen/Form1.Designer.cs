@@ -134,9 +134,7 @@ namespace PageGen
             this.label1 = new System.Windows.Forms.Label();
             this.comboBoxBackground = new System.Windows.Forms.ComboBox();
             this.comboBoxBackgroundColor = new System.Windows.Forms.ComboBox();
-            this.label24 = new System.Windows.Forms.Label();
             this.trackBarTransparencyBackground = new System.Windows.Forms.TrackBar();
-            this.label25 = new System.Windows.Forms.Label();
             this.trackBarBackgroundGradient = new System.Windows.Forms.TrackBar();
             this.checkBoxRaised = new System.Windows.Forms.CheckBox();
             this.checkBoxRazzleDazzle = new System.Windows.Forms.CheckBox();
@@ -147,14 +145,16 @@ namespace PageGen
             this.labelMat = new System.Windows.Forms.Label();
             this.comboBoxMatSize = new System.Windows.Forms.ComboBox();
             this.comboBoxPolaroidColor = new System.Windows.Forms.ComboBox();
-            this.label26 = new System.Windows.Forms.Label();
             this.trackBarTransparency = new System.Windows.Forms.TrackBar();
+            this.label24 = new System.Windows.Forms.Label();
+            this.label26 = new System.Windows.Forms.Label();
             this.panelRotation = new System.Windows.Forms.Panel();
             this.label3 = new System.Windows.Forms.Label();
             this.comboBoxRotation = new System.Windows.Forms.ComboBox();
             this.panel4 = new System.Windows.Forms.Panel();
             this.textBoxCaption = new System.Windows.Forms.TextBox();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
+            this.label25 = new System.Windows.Forms.Label();
             this.labelExif = new System.Windows.Forms.Label();
             this.buttonBack = new System.Windows.Forms.Button();
             this.buttonForward = new System.Windows.Forms.Button();
@@ -729,7 +729,7 @@ namespace PageGen
             // 
             this.labelThumbnailSize.Location = new System.Drawing.Point(146, 7);
             this.labelThumbnailSize.Name = "labelThumbnailSize";
-            this.labelThumbnailSize.Size = new System.Drawing.Size(110, 13);
+            this.labelThumbnailSize.Size = new System.Drawing.Size(110, 17);
             this.labelThumbnailSize.TabIndex = 3;
             this.labelThumbnailSize.Text = "1.0x (normal)";
             // 
@@ -758,7 +758,7 @@ namespace PageGen
             // 
             this.labelSortOrder.Location = new System.Drawing.Point(372, 7);
             this.labelSortOrder.Name = "labelSortOrder";
-            this.labelSortOrder.Size = new System.Drawing.Size(58, 13);
+            this.labelSortOrder.Size = new System.Drawing.Size(58, 17);
             this.labelSortOrder.TabIndex = 6;
             this.labelSortOrder.Text = "";
             // 
@@ -999,7 +999,7 @@ namespace PageGen
             // 
             this.labelFontSize.Location = new System.Drawing.Point(146, 62);
             this.labelFontSize.Name = "labelFontSize";
-            this.labelFontSize.Size = new System.Drawing.Size(120, 13);
+            this.labelFontSize.Size = new System.Drawing.Size(120, 17);
             this.labelFontSize.TabIndex = 9;
             this.labelFontSize.Text = "0";
             // 
@@ -1038,7 +1038,7 @@ namespace PageGen
             // 
             this.labelMap.Location = new System.Drawing.Point(70, 8);
             this.labelMap.Name = "labelMap";
-            this.labelMap.Size = new System.Drawing.Size(120, 13);
+            this.labelMap.Size = new System.Drawing.Size(120, 17);
             this.labelMap.TabIndex = 1;
             this.labelMap.Text = "no GPS present";
             // 
@@ -1228,7 +1228,7 @@ namespace PageGen
             // checkBoxComments
             // 
             this.checkBoxComments.AutoSize = true;
-            this.checkBoxComments.Location = new System.Drawing.Point(130, 346);
+            this.checkBoxComments.Location = new System.Drawing.Point(140, 346);
             this.checkBoxComments.Name = "checkBoxComments";
             this.checkBoxComments.Size = new System.Drawing.Size(74, 17);
             this.checkBoxComments.TabIndex = 9;
@@ -1238,7 +1238,7 @@ namespace PageGen
             // 
             // pictureBox9
             // 
-            this.pictureBox9.Location = new System.Drawing.Point(210, 344);
+            this.pictureBox9.Location = new System.Drawing.Point(226, 344);
             this.pictureBox9.Name = "pictureBox9";
             this.pictureBox9.Size = new System.Drawing.Size(20, 20);
             this.pictureBox9.TabIndex = 10;
@@ -1247,7 +1247,7 @@ namespace PageGen
             // linkLabelCommentHelp
             // 
             this.linkLabelCommentHelp.AutoSize = true;
-            this.linkLabelCommentHelp.Location = new System.Drawing.Point(234, 348);
+            this.linkLabelCommentHelp.Location = new System.Drawing.Point(250, 348);
             this.linkLabelCommentHelp.Name = "linkLabelCommentHelp";
             this.linkLabelCommentHelp.Size = new System.Drawing.Size(13, 13);
             this.linkLabelCommentHelp.TabIndex = 11;
@@ -1258,7 +1258,7 @@ namespace PageGen
             // checkBoxSubscribed
             // 
             this.checkBoxSubscribed.AutoSize = true;
-            this.checkBoxSubscribed.Location = new System.Drawing.Point(280, 346);
+            this.checkBoxSubscribed.Location = new System.Drawing.Point(290, 346);
             this.checkBoxSubscribed.Name = "checkBoxSubscribed";
             this.checkBoxSubscribed.Size = new System.Drawing.Size(71, 17);
             this.checkBoxSubscribed.TabIndex = 12;
@@ -1268,7 +1268,7 @@ namespace PageGen
             // 
             // pictureBox10
             // 
-            this.pictureBox10.Location = new System.Drawing.Point(360, 344);
+            this.pictureBox10.Location = new System.Drawing.Point(380, 344);
             this.pictureBox10.Name = "pictureBox10";
             this.pictureBox10.Size = new System.Drawing.Size(20, 20);
             this.pictureBox10.TabIndex = 13;
@@ -1291,7 +1291,7 @@ namespace PageGen
             "Inline",
             "Link",
             "Inline (video blog)"});
-            this.comboBoxCommentType.Location = new System.Drawing.Point(66, 372);
+            this.comboBoxCommentType.Location = new System.Drawing.Point(76, 372);
             this.comboBoxCommentType.Name = "comboBoxCommentType";
             this.comboBoxCommentType.Size = new System.Drawing.Size(110, 21);
             this.comboBoxCommentType.TabIndex = 15;
@@ -1300,7 +1300,7 @@ namespace PageGen
             // label8
             // 
             this.label8.AutoSize = true;
-            this.label8.Location = new System.Drawing.Point(182, 375);
+            this.label8.Location = new System.Drawing.Point(194, 375);
             this.label8.Name = "label8";
             this.label8.Size = new System.Drawing.Size(31, 13);
             this.label8.TabIndex = 16;
@@ -1324,7 +1324,7 @@ namespace PageGen
             "Red",
             "Green",
             "Lime"});
-            this.comboBoxCommentColor.Location = new System.Drawing.Point(216, 372);
+            this.comboBoxCommentColor.Location = new System.Drawing.Point(236, 372);
             this.comboBoxCommentColor.MaxDropDownItems = 13;
             this.comboBoxCommentColor.Name = "comboBoxCommentColor";
             this.comboBoxCommentColor.Size = new System.Drawing.Size(100, 21);
@@ -1334,7 +1334,7 @@ namespace PageGen
             // checkBoxDisableCommentPosting
             // 
             this.checkBoxDisableCommentPosting.AutoSize = true;
-            this.checkBoxDisableCommentPosting.Location = new System.Drawing.Point(322, 374);
+            this.checkBoxDisableCommentPosting.Location = new System.Drawing.Point(342, 374);
             this.checkBoxDisableCommentPosting.Name = "checkBoxDisableCommentPosting";
             this.checkBoxDisableCommentPosting.Size = new System.Drawing.Size(77, 17);
             this.checkBoxDisableCommentPosting.TabIndex = 18;
@@ -1373,7 +1373,7 @@ namespace PageGen
             // 
             // pictureBox6
             // 
-            this.pictureBox6.Location = new System.Drawing.Point(80, 422);
+            this.pictureBox6.Location = new System.Drawing.Point(88, 422);
             this.pictureBox6.Name = "pictureBox6";
             this.pictureBox6.Size = new System.Drawing.Size(20, 20);
             this.pictureBox6.TabIndex = 22;
@@ -1382,7 +1382,7 @@ namespace PageGen
             // checkBoxThumbtacks
             // 
             this.checkBoxThumbtacks.AutoSize = true;
-            this.checkBoxThumbtacks.Location = new System.Drawing.Point(110, 424);
+            this.checkBoxThumbtacks.Location = new System.Drawing.Point(116, 424);
             this.checkBoxThumbtacks.Name = "checkBoxThumbtacks";
             this.checkBoxThumbtacks.Size = new System.Drawing.Size(81, 17);
             this.checkBoxThumbtacks.TabIndex = 23;
@@ -1399,7 +1399,7 @@ namespace PageGen
             "nails",
             "darts",
             "tape"});
-            this.comboBoxThumbtackSelect.Location = new System.Drawing.Point(196, 422);
+            this.comboBoxThumbtackSelect.Location = new System.Drawing.Point(220, 422);
             this.comboBoxThumbtackSelect.Name = "comboBoxThumbtackSelect";
             this.comboBoxThumbtackSelect.Size = new System.Drawing.Size(100, 21);
             this.comboBoxThumbtackSelect.TabIndex = 24;
@@ -1419,7 +1419,7 @@ namespace PageGen
             // labelSlideshowSeconds
             // 
             this.labelSlideshowSeconds.AutoSize = true;
-            this.labelSlideshowSeconds.Location = new System.Drawing.Point(96, 454);
+            this.labelSlideshowSeconds.Location = new System.Drawing.Point(100, 454);
             this.labelSlideshowSeconds.Name = "labelSlideshowSeconds";
             this.labelSlideshowSeconds.Size = new System.Drawing.Size(47, 13);
             this.labelSlideshowSeconds.TabIndex = 26;
@@ -1427,7 +1427,7 @@ namespace PageGen
             // 
             // textBoxSlideshowSeconds
             // 
-            this.textBoxSlideshowSeconds.Location = new System.Drawing.Point(146, 450);
+            this.textBoxSlideshowSeconds.Location = new System.Drawing.Point(160, 450);
             this.textBoxSlideshowSeconds.Name = "textBoxSlideshowSeconds";
             this.textBoxSlideshowSeconds.Size = new System.Drawing.Size(30, 20);
             this.textBoxSlideshowSeconds.TabIndex = 27;
@@ -1437,7 +1437,7 @@ namespace PageGen
             // labelSlideshowMode
             // 
             this.labelSlideshowMode.AutoSize = true;
-            this.labelSlideshowMode.Location = new System.Drawing.Point(184, 454);
+            this.labelSlideshowMode.Location = new System.Drawing.Point(198, 454);
             this.labelSlideshowMode.Name = "labelSlideshowMode";
             this.labelSlideshowMode.Size = new System.Drawing.Size(34, 13);
             this.labelSlideshowMode.TabIndex = 28;
@@ -1452,7 +1452,7 @@ namespace PageGen
             "1 - Standard",
             "2 - Large with index",
             "3 - Full screen"});
-            this.comboBoxSlideshowMode.Location = new System.Drawing.Point(220, 450);
+            this.comboBoxSlideshowMode.Location = new System.Drawing.Point(240, 450);
             this.comboBoxSlideshowMode.Name = "comboBoxSlideshowMode";
             this.comboBoxSlideshowMode.Size = new System.Drawing.Size(140, 21);
             this.comboBoxSlideshowMode.TabIndex = 29;
@@ -1475,7 +1475,7 @@ namespace PageGen
             // checkBoxBackButton
             // 
             this.checkBoxBackButton.AutoSize = true;
-            this.checkBoxBackButton.Location = new System.Drawing.Point(96, 480);
+            this.checkBoxBackButton.Location = new System.Drawing.Point(100, 480);
             this.checkBoxBackButton.Name = "checkBoxBackButton";
             this.checkBoxBackButton.Size = new System.Drawing.Size(81, 17);
             this.checkBoxBackButton.TabIndex = 31;
@@ -1486,7 +1486,7 @@ namespace PageGen
             // checkBoxAudio
             // 
             this.checkBoxAudio.AutoSize = true;
-            this.checkBoxAudio.Location = new System.Drawing.Point(196, 480);
+            this.checkBoxAudio.Location = new System.Drawing.Point(210, 480);
             this.checkBoxAudio.Name = "checkBoxAudio";
             this.checkBoxAudio.Size = new System.Drawing.Size(53, 17);
             this.checkBoxAudio.TabIndex = 32;
@@ -1497,7 +1497,7 @@ namespace PageGen
             // labelAudio
             // 
             this.labelAudio.AutoSize = true;
-            this.labelAudio.Location = new System.Drawing.Point(250, 482);
+            this.labelAudio.Location = new System.Drawing.Point(270, 482);
             this.labelAudio.Name = "labelAudio";
             this.labelAudio.Size = new System.Drawing.Size(92, 13);
             this.labelAudio.TabIndex = 33;
@@ -1545,6 +1545,8 @@ namespace PageGen
             this.panel_Out.Name = "panel_Out";
             this.panel_Out.Size = new System.Drawing.Size(810, 640);
             this.panel_Out.TabIndex = 16;
+            this.panel_Out.DragDrop += new System.Windows.Forms.DragEventHandler(this.panel_Out_DragDrop);
+            this.panel_Out.DragEnter += new System.Windows.Forms.DragEventHandler(this.panel_Out_DragEnter);
             // 
             // label7
             // 
@@ -1578,9 +1580,7 @@ namespace PageGen
             this.panel3.Controls.Add(this.label1);
             this.panel3.Controls.Add(this.comboBoxBackground);
             this.panel3.Controls.Add(this.comboBoxBackgroundColor);
-            this.panel3.Controls.Add(this.label24);
             this.panel3.Controls.Add(this.trackBarTransparencyBackground);
-            this.panel3.Controls.Add(this.label25);
             this.panel3.Controls.Add(this.trackBarBackgroundGradient);
             this.panel3.Controls.Add(this.checkBoxRaised);
             this.panel3.Controls.Add(this.checkBoxRazzleDazzle);
@@ -1591,8 +1591,9 @@ namespace PageGen
             this.panel3.Controls.Add(this.labelMat);
             this.panel3.Controls.Add(this.comboBoxMatSize);
             this.panel3.Controls.Add(this.comboBoxPolaroidColor);
-            this.panel3.Controls.Add(this.label26);
             this.panel3.Controls.Add(this.trackBarTransparency);
+            this.panel3.Controls.Add(this.label24);
+            this.panel3.Controls.Add(this.label26);
             this.panel3.Controls.Add(this.panelRotation);
             this.panel3.Location = new System.Drawing.Point(0, 76);
             this.panel3.Name = "panel3";
@@ -1669,53 +1670,37 @@ namespace PageGen
             this.comboBoxBackgroundColor.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.comboBoxColor_DrawItem);
             this.comboBoxBackgroundColor.SelectedIndexChanged += new System.EventHandler(this.look_control_changed);
             // 
-            // label24
-            // 
-            this.label24.AutoSize = true;
-            this.label24.Location = new System.Drawing.Point(322, 9);
-            this.label24.Name = "label24";
-            this.label24.Size = new System.Drawing.Size(72, 13);
-            this.label24.TabIndex = 3;
-            this.label24.Text = "Transparency";
-            // 
             // trackBarTransparencyBackground
             // 
             this.trackBarTransparencyBackground.AutoSize = false;
-            this.trackBarTransparencyBackground.Location = new System.Drawing.Point(396, 4);
+            this.trackBarTransparencyBackground.Location = new System.Drawing.Point(322, 4);
             this.trackBarTransparencyBackground.Maximum = 10;
             this.trackBarTransparencyBackground.Name = "trackBarTransparencyBackground";
-            this.trackBarTransparencyBackground.Size = new System.Drawing.Size(90, 24);
-            this.trackBarTransparencyBackground.TabIndex = 4;
+            this.trackBarTransparencyBackground.Size = new System.Drawing.Size(100, 24);
+            this.trackBarTransparencyBackground.TabIndex = 3;
             this.trackBarTransparencyBackground.TickStyle = System.Windows.Forms.TickStyle.None;
+            this.toolTip1.SetToolTip(this.trackBarTransparencyBackground, "Background transparency");
             this.trackBarTransparencyBackground.ValueChanged += new System.EventHandler(this.look_control_changed);
-            // 
-            // label25
-            // 
-            this.label25.AutoSize = true;
-            this.label25.Location = new System.Drawing.Point(492, 9);
-            this.label25.Name = "label25";
-            this.label25.Size = new System.Drawing.Size(47, 13);
-            this.label25.TabIndex = 5;
-            this.label25.Text = "Gradient";
             // 
             // trackBarBackgroundGradient
             // 
             this.trackBarBackgroundGradient.AutoSize = false;
-            this.trackBarBackgroundGradient.Location = new System.Drawing.Point(542, 4);
+            this.trackBarBackgroundGradient.Location = new System.Drawing.Point(428, 4);
             this.trackBarBackgroundGradient.Maximum = 10;
             this.trackBarBackgroundGradient.Name = "trackBarBackgroundGradient";
-            this.trackBarBackgroundGradient.Size = new System.Drawing.Size(90, 24);
-            this.trackBarBackgroundGradient.TabIndex = 6;
+            this.trackBarBackgroundGradient.Size = new System.Drawing.Size(100, 24);
+            this.trackBarBackgroundGradient.TabIndex = 4;
             this.trackBarBackgroundGradient.TickStyle = System.Windows.Forms.TickStyle.None;
+            this.toolTip1.SetToolTip(this.trackBarBackgroundGradient, "Background gradient");
             this.trackBarBackgroundGradient.ValueChanged += new System.EventHandler(this.look_control_changed);
             // 
             // checkBoxRaised
             // 
             this.checkBoxRaised.AutoSize = true;
-            this.checkBoxRaised.Location = new System.Drawing.Point(650, 7);
+            this.checkBoxRaised.Location = new System.Drawing.Point(540, 7);
             this.checkBoxRaised.Name = "checkBoxRaised";
             this.checkBoxRaised.Size = new System.Drawing.Size(57, 17);
-            this.checkBoxRaised.TabIndex = 7;
+            this.checkBoxRaised.TabIndex = 5;
             this.checkBoxRaised.Text = "Raised";
             this.checkBoxRaised.UseVisualStyleBackColor = true;
             this.checkBoxRaised.CheckedChanged += new System.EventHandler(this.look_control_changed);
@@ -1726,7 +1711,7 @@ namespace PageGen
             this.checkBoxRazzleDazzle.Location = new System.Drawing.Point(6, 38);
             this.checkBoxRazzleDazzle.Name = "checkBoxRazzleDazzle";
             this.checkBoxRazzleDazzle.Size = new System.Drawing.Size(87, 17);
-            this.checkBoxRazzleDazzle.TabIndex = 8;
+            this.checkBoxRazzleDazzle.TabIndex = 6;
             this.checkBoxRazzleDazzle.Text = "Polaroid look";
             this.checkBoxRazzleDazzle.UseVisualStyleBackColor = true;
             this.checkBoxRazzleDazzle.CheckedChanged += new System.EventHandler(this.look_control_changed);
@@ -1737,7 +1722,7 @@ namespace PageGen
             this.labelBorder.Location = new System.Drawing.Point(120, 40);
             this.labelBorder.Name = "labelBorder";
             this.labelBorder.Size = new System.Drawing.Size(38, 13);
-            this.labelBorder.TabIndex = 9;
+            this.labelBorder.TabIndex = 7;
             this.labelBorder.Text = "Border";
             // 
             // comboBoxBorder
@@ -1755,7 +1740,7 @@ namespace PageGen
             this.comboBoxBorder.Location = new System.Drawing.Point(170, 36);
             this.comboBoxBorder.Name = "comboBoxBorder";
             this.comboBoxBorder.Size = new System.Drawing.Size(90, 21);
-            this.comboBoxBorder.TabIndex = 10;
+            this.comboBoxBorder.TabIndex = 8;
             this.comboBoxBorder.SelectedIndexChanged += new System.EventHandler(this.look_control_changed);
             // 
             // comboBoxBorderType
@@ -1771,7 +1756,7 @@ namespace PageGen
             this.comboBoxBorderType.Location = new System.Drawing.Point(266, 36);
             this.comboBoxBorderType.Name = "comboBoxBorderType";
             this.comboBoxBorderType.Size = new System.Drawing.Size(70, 21);
-            this.comboBoxBorderType.TabIndex = 11;
+            this.comboBoxBorderType.TabIndex = 9;
             this.comboBoxBorderType.SelectedIndexChanged += new System.EventHandler(this.look_control_changed);
             // 
             // comboBoxBorderColor
@@ -1791,7 +1776,7 @@ namespace PageGen
             this.comboBoxBorderColor.Location = new System.Drawing.Point(342, 36);
             this.comboBoxBorderColor.Name = "comboBoxBorderColor";
             this.comboBoxBorderColor.Size = new System.Drawing.Size(70, 21);
-            this.comboBoxBorderColor.TabIndex = 12;
+            this.comboBoxBorderColor.TabIndex = 10;
             this.comboBoxBorderColor.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.comboBoxColor_DrawItem);
             this.comboBoxBorderColor.SelectedIndexChanged += new System.EventHandler(this.look_control_changed);
             // 
@@ -1801,7 +1786,7 @@ namespace PageGen
             this.labelMat.Location = new System.Drawing.Point(120, 70);
             this.labelMat.Name = "labelMat";
             this.labelMat.Size = new System.Drawing.Size(23, 13);
-            this.labelMat.TabIndex = 13;
+            this.labelMat.TabIndex = 11;
             this.labelMat.Text = "Mat";
             // 
             // comboBoxMatSize
@@ -1817,7 +1802,7 @@ namespace PageGen
             this.comboBoxMatSize.Location = new System.Drawing.Point(170, 66);
             this.comboBoxMatSize.Name = "comboBoxMatSize";
             this.comboBoxMatSize.Size = new System.Drawing.Size(90, 21);
-            this.comboBoxMatSize.TabIndex = 14;
+            this.comboBoxMatSize.TabIndex = 12;
             this.comboBoxMatSize.SelectedIndexChanged += new System.EventHandler(this.look_control_changed);
             // 
             // comboBoxPolaroidColor
@@ -1837,32 +1822,43 @@ namespace PageGen
             this.comboBoxPolaroidColor.Location = new System.Drawing.Point(266, 66);
             this.comboBoxPolaroidColor.Name = "comboBoxPolaroidColor";
             this.comboBoxPolaroidColor.Size = new System.Drawing.Size(70, 21);
-            this.comboBoxPolaroidColor.TabIndex = 15;
+            this.comboBoxPolaroidColor.TabIndex = 13;
             this.comboBoxPolaroidColor.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.comboBoxColor_DrawItem);
             this.comboBoxPolaroidColor.SelectedIndexChanged += new System.EventHandler(this.look_control_changed);
-            // 
-            // label26
-            // 
-            this.label26.AutoSize = true;
-            this.label26.Location = new System.Drawing.Point(342, 70);
-            this.label26.Name = "label26";
-            this.label26.Size = new System.Drawing.Size(87, 13);
-            this.label26.TabIndex = 16;
-            this.label26.Text = "Mat transparency";
             // 
             // trackBarTransparency
             // 
             this.trackBarTransparency.AutoSize = false;
-            this.trackBarTransparency.Location = new System.Drawing.Point(432, 65);
+            this.trackBarTransparency.Location = new System.Drawing.Point(342, 65);
             this.trackBarTransparency.Maximum = 10;
             this.trackBarTransparency.Name = "trackBarTransparency";
             this.trackBarTransparency.Size = new System.Drawing.Size(100, 24);
-            this.trackBarTransparency.TabIndex = 17;
+            this.trackBarTransparency.TabIndex = 14;
             this.trackBarTransparency.TickStyle = System.Windows.Forms.TickStyle.None;
+            this.toolTip1.SetToolTip(this.trackBarTransparency, "Mat transparency");
             this.trackBarTransparency.Value = 10;
             this.trackBarTransparency.MouseLeave += new System.EventHandler(this.trackBarTransparency_MouseLeave);
             this.trackBarTransparency.MouseUp += new System.Windows.Forms.MouseEventHandler(this.trackBarTransparency_MouseUp);
             this.trackBarTransparency.Scroll += new System.EventHandler(this.trackBarTransparency_Scroll);
+            // 
+            // label24
+            // 
+            this.label24.AutoSize = true;
+            this.label24.Location = new System.Drawing.Point(270, 101);
+            this.label24.Name = "label24";
+            this.label24.Size = new System.Drawing.Size(210, 13);
+            this.label24.TabIndex = 15;
+            this.label24.Text = "Changes made here mark the theme with *";
+            // 
+            // label26
+            // 
+            this.label26.AutoSize = true;
+            this.label26.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label26.Location = new System.Drawing.Point(650, 9);
+            this.label26.Name = "label26";
+            this.label26.Size = new System.Drawing.Size(90, 13);
+            this.label26.TabIndex = 16;
+            this.label26.Text = "Look of the page";
             // 
             // panelRotation
             // 
@@ -1871,7 +1867,7 @@ namespace PageGen
             this.panelRotation.Location = new System.Drawing.Point(0, 94);
             this.panelRotation.Name = "panelRotation";
             this.panelRotation.Size = new System.Drawing.Size(260, 28);
-            this.panelRotation.TabIndex = 18;
+            this.panelRotation.TabIndex = 17;
             // 
             // label3
             // 
@@ -1905,6 +1901,7 @@ namespace PageGen
             | System.Windows.Forms.AnchorStyles.Right)));
             this.panel4.Controls.Add(this.textBoxCaption);
             this.panel4.Controls.Add(this.pictureBox1);
+            this.panel4.Controls.Add(this.label25);
             this.panel4.Controls.Add(this.labelExif);
             this.panel4.Controls.Add(this.buttonBack);
             this.panel4.Controls.Add(this.buttonForward);
@@ -1946,14 +1943,25 @@ namespace PageGen
             this.pictureBox1.MouseEnter += new System.EventHandler(this.pictureBox1_MouseEnter);
             this.pictureBox1.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.pictureBox1_PreviewKeyDown);
             // 
+            // label25
+            // 
+            this.label25.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.label25.AutoSize = true;
+            this.label25.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label25.Location = new System.Drawing.Point(616, 4);
+            this.label25.Name = "label25";
+            this.label25.Size = new System.Drawing.Size(42, 13);
+            this.label25.TabIndex = 2;
+            this.label25.Text = "Picture";
+            // 
             // labelExif
             // 
             this.labelExif.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.labelExif.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.labelExif.Location = new System.Drawing.Point(616, 4);
+            this.labelExif.Location = new System.Drawing.Point(616, 22);
             this.labelExif.Name = "labelExif";
-            this.labelExif.Size = new System.Drawing.Size(190, 250);
-            this.labelExif.TabIndex = 2;
+            this.labelExif.Size = new System.Drawing.Size(190, 232);
+            this.labelExif.TabIndex = 3;
             this.labelExif.Text = "";
             // 
             // buttonBack
@@ -1962,7 +1970,7 @@ namespace PageGen
             this.buttonBack.Location = new System.Drawing.Point(616, 262);
             this.buttonBack.Name = "buttonBack";
             this.buttonBack.Size = new System.Drawing.Size(45, 30);
-            this.buttonBack.TabIndex = 3;
+            this.buttonBack.TabIndex = 4;
             this.buttonBack.Text = "<";
             this.buttonBack.UseVisualStyleBackColor = true;
             this.buttonBack.Visible = false;
@@ -1976,7 +1984,7 @@ namespace PageGen
             this.buttonForward.Location = new System.Drawing.Point(664, 262);
             this.buttonForward.Name = "buttonForward";
             this.buttonForward.Size = new System.Drawing.Size(45, 30);
-            this.buttonForward.TabIndex = 4;
+            this.buttonForward.TabIndex = 5;
             this.buttonForward.Text = ">";
             this.buttonForward.UseVisualStyleBackColor = true;
             this.buttonForward.Visible = false;
@@ -1991,7 +1999,7 @@ namespace PageGen
             this.checkBoxExclude.Location = new System.Drawing.Point(616, 300);
             this.checkBoxExclude.Name = "checkBoxExclude";
             this.checkBoxExclude.Size = new System.Drawing.Size(64, 17);
-            this.checkBoxExclude.TabIndex = 5;
+            this.checkBoxExclude.TabIndex = 6;
             this.checkBoxExclude.Text = "Exclude";
             this.toolTip1.SetToolTip(this.checkBoxExclude, "Leave this picture out of the album");
             this.checkBoxExclude.UseVisualStyleBackColor = true;
@@ -2005,7 +2013,7 @@ namespace PageGen
             this.labelExclusionCnt.Location = new System.Drawing.Point(690, 301);
             this.labelExclusionCnt.Name = "labelExclusionCnt";
             this.labelExclusionCnt.Size = new System.Drawing.Size(13, 13);
-            this.labelExclusionCnt.TabIndex = 6;
+            this.labelExclusionCnt.TabIndex = 7;
             this.labelExclusionCnt.Text = "0";
             this.labelExclusionCnt.Visible = false;
             // 
@@ -2015,7 +2023,7 @@ namespace PageGen
             this.buttonClearAll.Location = new System.Drawing.Point(616, 324);
             this.buttonClearAll.Name = "buttonClearAll";
             this.buttonClearAll.Size = new System.Drawing.Size(100, 23);
-            this.buttonClearAll.TabIndex = 7;
+            this.buttonClearAll.TabIndex = 8;
             this.buttonClearAll.Text = "Clear exclusions";
             this.buttonClearAll.UseVisualStyleBackColor = true;
             this.buttonClearAll.Visible = false;
@@ -2028,7 +2036,7 @@ namespace PageGen
             this.progressBar1.Location = new System.Drawing.Point(0, 410);
             this.progressBar1.Name = "progressBar1";
             this.progressBar1.Size = new System.Drawing.Size(806, 16);
-            this.progressBar1.TabIndex = 8;
+            this.progressBar1.TabIndex = 9;
             // 
             // pictureBox2
             // 
@@ -2036,7 +2044,7 @@ namespace PageGen
             this.pictureBox2.Location = new System.Drawing.Point(786, 262);
             this.pictureBox2.Name = "pictureBox2";
             this.pictureBox2.Size = new System.Drawing.Size(20, 20);
-            this.pictureBox2.TabIndex = 9;
+            this.pictureBox2.TabIndex = 10;
             this.pictureBox2.TabStop = false;
             // 
             // buttonBegin
@@ -2107,7 +2115,7 @@ namespace PageGen
             this.labelWhatChanged.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
             this.labelWhatChanged.Location = new System.Drawing.Point(450, 771);
             this.labelWhatChanged.Name = "labelWhatChanged";
-            this.labelWhatChanged.Size = new System.Drawing.Size(400, 13);
+            this.labelWhatChanged.Size = new System.Drawing.Size(400, 17);
             this.labelWhatChanged.TabIndex = 22;
             this.labelWhatChanged.Text = "";
             // 
@@ -2116,7 +2124,7 @@ namespace PageGen
             this.labelDebug.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
             this.labelDebug.Location = new System.Drawing.Point(860, 771);
             this.labelDebug.Name = "labelDebug";
-            this.labelDebug.Size = new System.Drawing.Size(200, 13);
+            this.labelDebug.Size = new System.Drawing.Size(200, 17);
             this.labelDebug.TabIndex = 23;
             this.labelDebug.Text = "";
             // 
