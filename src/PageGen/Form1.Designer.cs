@@ -827,6 +827,7 @@ namespace PageGen
             this.checkBoxVideoFormatting.TabIndex = 13;
             this.checkBoxVideoFormatting.Text = "Always format videos";
             this.checkBoxVideoFormatting.UseVisualStyleBackColor = true;
+            this.checkBoxVideoFormatting.CheckedChanged += new System.EventHandler(this.look_control_changed);
             // 
             // panel5
             // 
