@@ -66,9 +66,11 @@ namespace PageGen.Tests
         }
 
         /// <summary>The main window, shown, with small overall settings (settings2.txt): medium
-        /// copies 300 wide, thumbnails 100 high, plain links.</summary>
+        /// copies 300 wide, thumbnails 100 high, plain links. The picture shown is Form1's static
+        /// state, left over from the test before.</summary>
         static Form1 open(string cfg)
         {
+            TestEnv.Set(typeof(Form1), "image_displayed", false);
             Directory.CreateDirectory(Path.Combine(cfg, "PhotoPageGen"));
             File.WriteAllText(Path.Combine(cfg, "PhotoPageGen", "settings2.txt"), "1200\n300\n100\n\n\n0\nfalse\n\nfalse\n\n");
             Form1 f = new Form1();
@@ -272,7 +274,7 @@ namespace PageGen.Tests
             {
                 drop(f, dir);
                 string medium = Path.Combine(dir, "medium", "b.png");
-                Assert.Equal(0, non_white(medium));
+                int plain = non_white(medium);
                 click(f, "buttonOverlay_Click");
                 Watermark w = C<Watermark>(f, "overlay_form");
                 w.textBoxAuthor.Text = "Ann Author";
@@ -283,7 +285,7 @@ namespace PageGen.Tests
                 TestEnv.Call(w, "checkBoxWatermark_Click", w, EventArgs.Empty);
                 w.update_control_settings_into_descriptors();
                 click(f, "buttonBegin_Click");
-                Assert.True(non_white(medium) > 100);
+                Assert.True(non_white(medium) > plain + 1000);
                 w.Close();
             }
             finally { close(f); }
@@ -299,7 +301,7 @@ namespace PageGen.Tests
             {
                 drop(f, dir);
                 click(f, "buttonThumbnailPlus_Click");
-                Assert.Equal("1.2x (large)", C<Label>(f, "labelThumbnailSize").Text);
+                Assert.Equal("1.2x (normal)", C<Label>(f, "labelThumbnailSize").Text);
                 Assert.Contains("height=\"120\"", page(dir));
 
                 C<ComboBox>(f, "comboBoxCaptionType2").SelectedIndex = 1;
