@@ -512,8 +512,8 @@ namespace PageGen
 
         /// <summary>
         /// The page's CSS: site width, cell padding, the angles of get_rotate_string's classes,
-        /// the polaroid mat (colour, size, transparency) and border, raised cells, the caption's
-        /// place and the background.
+        /// the polaroid mat (colour, size, and its opacity in tenths: the themes' 10 is a solid
+        /// mat) and border, raised cells, the caption's place and the background.
         /// </summary>
         private string page_style()
         {
@@ -527,7 +527,7 @@ namespace PageGen
             for (int k = 1; k <= divs; k++)
                 css += ".rotate_right" + k + " { transform:rotate(" + (step * k).ToString(inv) + "deg); }\n.rotate_left" + k + " { transform:rotate(-" + (step * k).ToString(inv) + "deg); }\n";
             css += ".rotate_right_panorama { transform:rotate(" + (step / 4).ToString(inv) + "deg); }\n.rotate_left_panorama { transform:rotate(-" + (step / 4).ToString(inv) + "deg); }\n";
-            css += ".polaroid, .polaroid_title { background:" + css_rgba(get_color(comboBoxPolaroidColor, comboBoxPolaroidColor.SelectedIndex), 1 - trackBarTransparency.Value / 10.0)
+            css += ".polaroid, .polaroid_title { background:" + css_rgba(get_color(comboBoxPolaroidColor, comboBoxPolaroidColor.SelectedIndex), trackBarTransparency.Value / 10.0)
                 + "; padding:" + mat + "px " + mat + "px " + (mat * 3) + "px; border:" + border_size + "px " + border_styles[comboBoxBorder.SelectedIndex] + " "
                 + css_rgba(get_color(comboBoxBorderColor, comboBoxBorderColor.SelectedIndex), 1) + "; }\n";
             if (checkBoxRaised.Checked)

@@ -66,13 +66,13 @@ namespace PageGen.Tests
         }
 
         /// <summary>The main window, shown, with small overall settings (settings2.txt): medium
-        /// copies 300 wide, thumbnails 100 high, plain links. The picture shown is Form1's static
-        /// state, left over from the test before.</summary>
-        static Form1 open(string cfg)
+        /// copies 300 wide, thumbnails 100 high, plain links unless lightbox says. The picture shown
+        /// is Form1's static state, left over from the test before.</summary>
+        static Form1 open(string cfg, int lightbox = 0)
         {
             TestEnv.Set(typeof(Form1), "image_displayed", false);
             Directory.CreateDirectory(Path.Combine(cfg, "PhotoPageGen"));
-            File.WriteAllText(Path.Combine(cfg, "PhotoPageGen", "settings2.txt"), "1200\n300\n100\n\n\n0\nfalse\n\nfalse\n\n");
+            File.WriteAllText(Path.Combine(cfg, "PhotoPageGen", "settings2.txt"), "1200\n300\n100\n\n\n" + lightbox + "\nfalse\n\nfalse\n\n");
             Form1 f = new Form1();
             f.Show();
             Application.DoEvents();
@@ -315,6 +315,22 @@ namespace PageGen.Tests
                 Assert.True(page(dir).IndexOf("small/a_exif.jpg") < page(dir).IndexOf("small/d_turned.jpg"));
                 C<CheckBox>(f, "checkBoxSort").Checked = true;
                 Assert.True(page(dir).IndexOf("small/d_turned.jpg") < page(dir).IndexOf("small/a_exif.jpg"));
+            }
+            finally { close(f); }
+        }
+
+        [Fact]
+        public void PhotoSwipe_links_carry_the_size_of_the_medium_copies()
+        {
+            string cfg = TestEnv.FreshConfig();
+            string dir = album();
+            Form1 f = open(cfg, 2);
+            try
+            {
+                drop(f, dir);
+                foreach (string name in new[] { "a_exif.jpg", "c.gif", "d_turned.jpg" })
+                    using (Image m = Image.FromFile(Path.Combine(dir, "medium", name)))
+                        Assert.Contains("<a href=\"medium/" + name + "\" data-size=\"" + m.Width + "x" + m.Height + "\"", page(dir));
             }
             finally { close(f); }
         }
