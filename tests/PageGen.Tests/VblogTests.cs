@@ -14,9 +14,12 @@ namespace PageGen.Tests
         // Admin "ann" (Admin.txt in the settings folder), mode Video blog, an empty folder dropped.
         static string build_site()
         {
-            string cfg = TestEnv.FreshConfig();
-            Directory.CreateDirectory(Path.Combine(cfg, "PhotoPageGen"));
-            File.WriteAllText(Path.Combine(cfg, "PhotoPageGen", "Admin.txt"), "ann\n");
+            TestEnv.FreshConfig();
+            using (Settings s = new Settings())
+            {
+                TestEnv.Get<TextBox>(s, "textBoxAdminName").Text = "ann";
+                s.get_settings(new SettingsDescriptor());
+            }
             string dir = TestEnv.TempDir();
             using (Form1 f = new Form1())
             {
