@@ -56,7 +56,7 @@ namespace PageGen.Tests
             {
                 TcpListener l = new TcpListener(IPAddress.Loopback, 0);
                 l.Start(); port = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop();
-                php = Process.Start(new ProcessStartInfo("php", "-S 127.0.0.1:" + port + " -t . " + ROUTER)
+                php = Process.Start(new ProcessStartInfo("php", "-S 127.0.0.1:" + port + " graphics/router.php")
                     { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true });
                 for (int i = 0; i < 50; i++)
                 {
@@ -85,7 +85,6 @@ namespace PageGen.Tests
             public void Dispose() { php.Kill(); php.WaitForExit(); }
         }
 
-        const string ROUTER = "router.php";
         const string A = "AAAAAAAAAA1", B = "BBBBBBBBBB2";
 
         [Fact]
@@ -121,9 +120,11 @@ namespace PageGen.Tests
                 Assert.Contains("embed/" + A, page);
                 Assert.DoesNotContain("dnd.js", page);
                 Assert.DoesNotContain("dnd.css", page);
-                // TODO: likes.php / comment.php as the site writes them
-                Assert.StartsWith("200", s.Req("/graphics/comment.php", "bob", A + "=post&commentContent=Nice"));
-                Assert.Contains("Nice", s.Req("/", "bob"));
+                s.Req("/graphics/likes.php", "bob", "id=" + A + "&kind=0");
+                s.Req("/graphics/comment.php", "bob", "id=" + A + "&commentContent=Nice");
+                page = s.Req("/", "bob");
+                Assert.Contains("heart_red.png", page);
+                Assert.Contains("<b>bob</b>: Nice", page);
             }
         }
 

@@ -1,6 +1,6 @@
-// Video blog: the admin's controls (the page loads this for the signed-in admin only):
-// in-place editing of title, subtitle and captions, a drop zone for YouTube links (dragged or
-// pasted) and a delete button per video.
+// Video blog: the admin's controls (the page loads this for the signed-in admin only; they show
+// when getAdmin.php names the signed-in visitor, ppg.js's ppg_user()): in-place editing of title,
+// subtitle and captions, a drop zone for YouTube links (dragged or pasted), a delete button per video.
 function dnd_post(url, data, reload)
 {
 	var f = new FormData();
@@ -11,6 +11,11 @@ function dnd_post(url, data, reload)
 }
 
 document.addEventListener('DOMContentLoaded', function () {
+	fetch('graphics/getAdmin.php').then(function (r) { return r.text(); }).then(function (a) { if (a != '' && a == ppg_user()) dnd_controls(); });
+});
+
+function dnd_controls()
+{
 	document.querySelectorAll('.vb_edit').forEach(function (e) {
 		e.contentEditable = 'true';
 		e.addEventListener('blur', function () {
@@ -35,4 +40,4 @@ document.addEventListener('DOMContentLoaded', function () {
 	z.addEventListener('change', add);
 	var videos = document.getElementById('vb_videos');
 	videos.parentNode.insertBefore(z, videos);
-});
+}
