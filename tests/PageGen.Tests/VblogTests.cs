@@ -31,6 +31,7 @@ namespace PageGen.Tests
                 TestEnv.Set(f, "mask_events", false);
                 DataObject data = new DataObject(DataFormats.FileDrop, new string[] { dir });
                 TestEnv.Call(f, "panel_Out_DragDrop", f, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+                TestEnv.Call(f, "browser_close");   // the preview: browseropen is static
             }
             return dir;
         }
