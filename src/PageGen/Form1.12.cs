@@ -15,10 +15,13 @@ namespace PageGen
 			create_graphics_dir_if_needed(target, "graphics");
 
 			// one video's markup for the id VBLOGID; likes and comments need video formatting on
-			bool formatting = checkBoxVideoFormatting.Checked;
+			// (set with events masked, as the box's handler reloads the page)
+			bool evt = mask_events, formatting = checkBoxVideoFormatting.Checked;
+			mask_events = true;
 			checkBoxVideoFormatting.Checked = true;
 			string video = ExpandVideoIDs("VBLOGID,400x250", false);
 			checkBoxVideoFormatting.Checked = formatting;
+			mask_events = evt;
 			// PHP code takes the id as $vid, the html has it echoed
 			video = video.Replace("('VBLOGID'", "($vid").Replace("'graphics/comments/VBLOGID.txt'", "\"graphics/comments/VBLOGID.txt\"")
 				.Replace("graphics/comments/VBLOGID.txt", "graphics/comments/$vid.txt").Replace("VBLOGID", "<?php echo $vid; ?>");
