@@ -686,10 +686,13 @@ namespace PageGen
 			// Written twice: a global settings file under the user's AppData and a per-album file
 			// in the album folder.
 			save_settings(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + BACK_SLASH + "PhotoPageGen" + BACK_SLASH + "settings.txt", true);
+			// The album's copy and its Admin.txt only when an album folder is open.
+			if (target != null && target != "" && Directory.Exists(target)) {
 			save_settings(target + @"\" + "PPG_settings.txt", false);
 
 			// always copy over the admin file into the graphics directory
 			copy_file_to_graphics_dir("Admin.txt", Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + BACK_SLASH + "PhotoPageGen" + BACK_SLASH + "Admin.txt");
+			}
 		}
 
 		// convert from index to combobox item
