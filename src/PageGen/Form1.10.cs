@@ -62,14 +62,8 @@ namespace PageGen
             fileSystemWatcher1.EnableRaisingEvents = true;
             textBox_selectedFolder.Text = dir;
 
-            // Masked so the album's settings pushed into the controls do not fire their reloads.
             if (File.Exists(dir + "\\" + "PPG_settings.txt"))
-            {
-                bool mask = mask_events;
-                mask_events = true;
                 retrieve_settings(dir + "\\" + "PPG_settings.txt", false);
-                mask_events = mask;
-            }
 
             GroupStats.total_images = scan_images(new List<FileInfo>(new DirectoryInfo(dir).GetFiles()), true);
             if (GroupStats.total_images == 0 || !infrastructure_all_exists() || check_for_new_files(dir))
