@@ -629,14 +629,14 @@ namespace PageGen
         }
 
         // An album folder sends its pages and, unless videos only, small/, medium/, the originals the
-        // page links to and (title page) its sub-albums; graphics/ always; other folders go whole.
+        // page links to (download) and (title page) its sub-albums; graphics/ always; other folders go whole.
         private void upload_dir(string dir, string path, bool album)
         {
             bool video = videos_only || vblog;
             string page = File.Exists(dir + "\\" + "index.html") ? File.ReadAllText(dir + "\\" + "index.html") : "";
             foreach (FileInfo f in new DirectoryInfo(dir).GetFiles())
             {
-                if (!album || f.Extension == ".html" || f.Extension == ".php" || f.Name.StartsWith(".") || (!video && (page.Contains("\"" + f.Name) || page.Contains("'" + f.Name))))
+                if (!album || f.Extension == ".html" || f.Extension == ".php" || f.Name.StartsWith(".") || (!video && page.Contains("href=\"" + Uri.EscapeDataString(f.Name) + "\"")))
                 {
                     status("Uploading " + path + "/" + f.Name);
                     FtpWebRequest r = request(path + "/" + f.Name, WebRequestMethods.Ftp.UploadFile);

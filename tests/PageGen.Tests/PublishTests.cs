@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -31,101 +34,192 @@ namespace PageGen.Tests
             return p;
         }
 
-        static string Album()
+        /// <summary>The main window with the album folder "Trip" (one picture) dropped on it.</summary>
+        static Form1 Open(string config, out string album)
         {
-            string album = Path.Combine(TestEnv.TempDir(), "Trip");
-            foreach (string d in new[] { "small", "medium", "graphics/dist" }) Directory.CreateDirectory(Path.Combine(album, d));
-            File.WriteAllText(Path.Combine(album, "index.html"), "<img src=\"small/a.jpg\"><a href=\"a.jpg\" download>");
-            foreach (string f in new[] { "a.jpg", "b.jpg", "small/a.jpg", "medium/a.jpg", "graphics/ppg.js", "graphics/dist/p.css", "PPG_settings.txt" })
-                File.WriteAllText(Path.Combine(album, f), f);
-            return album;
+            album = Path.Combine(TestEnv.TempDir(), "Trip");
+            Directory.CreateDirectory(album);
+            using (Bitmap b = new Bitmap(48, 32)) b.Save(Path.Combine(album, "a.png"), ImageFormat.Png);
+            Directory.CreateDirectory(Path.Combine(config, "PhotoPageGen"));
+            File.WriteAllText(Path.Combine(config, "PhotoPageGen", "settings2.txt"), "1200\n300\n100\n\n\n0\nfalse\n\nfalse\n\n");
+            Module1.ayg = false;
+            TestEnv.Set(typeof(Form1), "image_displayed", false);
+            Form1 f = new Form1();
+            f.Show();
+            DataObject data = new DataObject(DataFormats.FileDrop, new[] { album });
+            TestEnv.Call(f, "panel_Out_DragDrop", f, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            return f;
         }
 
-        static Publish Form(string album)
+        /// <summary>Publish button of the main window: the Publish window opens on its own thread.</summary>
+        static Publish Window(Form1 f)
         {
-            string app = Path.Combine(Environment.GetEnvironmentVariable("XDG_CONFIG_HOME"), "PhotoPageGen");
-            Directory.CreateDirectory(app);
-            Publish publish = new Publish();
-            publish.app_dir = app;
-            publish.target = album;
-            publish.remote_dirname = Path.GetFileName(album);
-            publish.Show();
-            return publish;
+            TestEnv.Call(f, "buttonPublish_Click", f, EventArgs.Empty);
+            return TestEnv.Get<Publish>(f, "publish");
         }
 
-        static void Run(Publish publish, int port, string password)
+        /// <summary>Fills tab 0 (or the given tab's link) on the window's thread, presses Publish, waits.</summary>
+        static void Press(Publish p, int port, string password, int tab = 0, string link = "")
         {
-            publish.textBoxServer.Text = "127.0.0.1";
-            publish.textBoxPort.Text = port.ToString();
-            publish.textBoxUser.Text = "u";
-            publish.textBoxPassword.Text = password;
-            publish.textBoxWebAddress.Text = "http://example.test/";
-            publish.comboBoxFTPDirectory.Text = "albums";
-            publish.buttonPublish.PerformClick();
+            p.Invoke((MethodInvoker)delegate
+            {
+                p.textBoxServer.Text = "127.0.0.1";
+                p.textBoxPort.Text = port.ToString();
+                p.textBoxUser.Text = "u";
+                p.textBoxPassword.Text = password;
+                p.textBoxWebAddress.Text = "http://example.test/";
+                p.comboBoxFTPDirectory.Text = "albums";
+                p.textBoxLinkToShareBitBalloon.Text = link;
+                p.tabControl1.SelectedIndex = tab;
+                p.buttonPublish.PerformClick();
+            });
             Stopwatch w = Stopwatch.StartNew();
             while (Publish.running && w.ElapsedMilliseconds < 30000) Application.DoEvents();
             Application.DoEvents();
         }
 
-        [Fact]
-        public void Ftp_publish_uploads_the_site_logs_it_and_keeps_the_server_settings()
+        static void Close(Form1 f, Publish p)
         {
-            string config = TestEnv.FreshConfig();
-            string album = Album(), served = TestEnv.TempDir();
+            p.Invoke((MethodInvoker)p.Close);
+            TestEnv.Call(f, "browser_close");
+            f.Close();
+            f.Dispose();
+        }
+
+        static string Url(Form1 f) { return f.published_website_url; }
+
+        [Fact]
+        public void Job1_ftp_publish_uploads_the_site_shows_the_link_logs_it_and_keeps_the_server_settings()
+        {
+            string config = TestEnv.FreshConfig(), album, served = TestEnv.TempDir();
             int port;
             Process ftp = Ftp(served, out port);
+            Form1 f = Open(config, out album);
+            Publish p = Window(f);
             try
             {
-                Publish publish = Form(album);
-                Run(publish, port, "p");
-                Assert.Equal("Done!", publish.labelStatusPublish.Text);
+                Press(p, port, "p");
+                Assert.Equal("Done!", p.labelStatusPublish.Text);
                 string site = Path.Combine(served, "albums", "Trip");
-                foreach (string f in new[] { "index.html", "a.jpg", "small/a.jpg", "medium/a.jpg", "graphics/ppg.js", "graphics/dist/p.css" })
-                    Assert.True(File.Exists(Path.Combine(site, f)), f);
-                Assert.False(File.Exists(Path.Combine(site, "b.jpg")));
+                foreach (string file in new[] { "index.html", "small/a.png", "medium/a.png", "graphics" })
+                    Assert.True(File.Exists(Path.Combine(site, file)) || Directory.Exists(Path.Combine(site, file)), file);
+                Assert.False(File.Exists(Path.Combine(site, "a.png")));
                 Assert.False(File.Exists(Path.Combine(site, "PPG_settings.txt")));
-                Assert.Equal("http://example.test/albums/Trip/index.html", publish.published_website_url);
-                Assert.EndsWith(", Trip, http://example.test/albums/Trip/index.html", File.ReadAllText(Path.Combine(publish.app_dir, "ftp_log.txt")).Trim());
-                publish.Close();
+                string url = "http://example.test/albums/Trip/index.html";
+                Assert.Equal(url, Url(f));
+                LinkLabel link = TestEnv.Get<LinkLabel>(f, "linkLabelPublishedWebpage");
+                Assert.True(link.Visible);
+                Assert.Equal("Published webpage", link.Text);
+                string log = File.ReadAllText(Path.Combine(config, "PhotoPageGen", "ftp_log.txt")).Trim();
+                Assert.EndsWith(", Trip, " + url, log);
+                string date = log.Substring(0, log.IndexOf(", "));
+                AlbumLogDescriptor entry = TestEnv.Get<List<AlbumLogDescriptor>>(f, "AlbumList").Find(a => a.AlbumDirectory == album);
+                Assert.Equal(url, entry.PublishedURL);
+                Assert.Equal(DateTime.Parse(date), DateTime.Parse(entry.LastPublished));
 
-                Publish again = Form(album);
-                again.retrieve_settings();
-                Assert.Equal(port.ToString(), again.textBoxPort.Text);
-                Assert.Equal("http://example.test/", again.textBoxWebAddress.Text);
-                again.Close();
+                p.Invoke((MethodInvoker)p.Close);
+                p = Window(f);
+                Assert.Equal(port.ToString(), p.textBoxPort.Text);
+                Assert.Equal("http://example.test/", p.textBoxWebAddress.Text);
+                Assert.Equal("albums", p.comboBoxFTPDirectory.Text);
             }
-            finally { ftp.Kill(); }
+            finally { Close(f, p); ftp.Kill(); }
         }
 
         [Fact]
-        public void Wrong_password_shows_the_refusal_and_records_nothing()
+        public void Job2_a_change_after_publishing_shows_the_reminder_until_published_again()
         {
-            TestEnv.FreshConfig();
-            string served = TestEnv.TempDir();
+            string config = TestEnv.FreshConfig(), album, served = TestEnv.TempDir();
             int port;
             Process ftp = Ftp(served, out port);
+            Form1 f = Open(config, out album);
+            Publish p = Window(f);
             try
             {
-                Publish publish = Form(Album());
-                Run(publish, port, "wrong");
-                Assert.StartsWith("530", publish.labelStatusPublish.Text);
-                Assert.Equal("", publish.published_website_url);
-                Assert.False(File.Exists(Path.Combine(publish.app_dir, "ftp_log.txt")));
-                publish.Close();
+                Press(p, port, "p");
+                Button button = TestEnv.Get<Button>(f, "buttonPublish");
+                Image published = button.BackgroundImage;
+                Label what = TestEnv.Get<Label>(f, "labelWhatChanged");
+                TestEnv.Get<CheckBox>(f, "checkBoxDownload").Checked = true;
+                Assert.Equal("Download overlay changed", what.Text);
+                Assert.True(published != button.BackgroundImage, "image");
+                Assert.True(p.pictureBox2.Visible, "pb2");
+
+                Press(p, port, "p");
+                Assert.Equal("Done!", p.labelStatusPublish.Text);
+                Assert.Equal("", what.Text);
+                Assert.True(p.pictureBox1.Visible && !p.pictureBox2.Visible);
             }
-            finally { ftp.Kill(); }
+            finally { Close(f, p); ftp.Kill(); }
         }
 
         [Fact]
-        public void Netlify_tab_takes_the_pasted_link_as_the_published_address()
+        public void Job3_netlify_tab_takes_the_pasted_link_as_the_published_address()
         {
-            TestEnv.FreshConfig();
-            Publish publish = Form(Album());
-            publish.load_settings("", 2, "", "https://trip.netlify.app", "", "", "", "");
-            publish.buttonPublish.PerformClick();
-            Assert.Equal("Done!", publish.labelStatusPublish.Text);
-            Assert.Equal("https://trip.netlify.app", publish.published_website_url);
-            publish.Close();
+            string config = TestEnv.FreshConfig(), album;
+            Form1 f = Open(config, out album);
+            Publish p = Window(f);
+            try
+            {
+                Press(p, 1, "", 2, "https://trip.netlify.app");
+                Assert.Equal("Done!", p.labelStatusPublish.Text);
+                Assert.Equal("https://trip.netlify.app", Url(f));
+            }
+            finally { Close(f, p); }
+        }
+
+        [Fact]
+        public void Job4_wrong_password_shows_the_refusal_and_records_nothing()
+        {
+            string config = TestEnv.FreshConfig(), album, served = TestEnv.TempDir();
+            int port;
+            Process ftp = Ftp(served, out port);
+            Form1 f = Open(config, out album);
+            Publish p = Window(f);
+            try
+            {
+                Press(p, port, "wrong");
+                Assert.StartsWith("530", p.labelStatusPublish.Text);
+                Assert.Equal("", Url(f));
+                Assert.False(File.Exists(Path.Combine(config, "PhotoPageGen", "ftp_log.txt")));
+                Assert.False(TestEnv.Get<LinkLabel>(f, "linkLabelPublishedWebpage").Visible);
+            }
+            finally { Close(f, p); ftp.Kill(); }
+        }
+
+        [Fact]
+        public void Title_page_sends_its_sub_albums_and_videos_only_sends_the_page_and_graphics()
+        {
+            string config = TestEnv.FreshConfig(), served = TestEnv.TempDir(), album = Path.Combine(TestEnv.TempDir(), "Trip");
+            foreach (string file in new[] { "index.html", "small/a.png", "graphics/ppg.js", "Day1/index.html", "Day1/medium/b.png", "Other/x.txt" })
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(album, file)));
+                File.WriteAllText(Path.Combine(album, file), "");
+            }
+            Directory.CreateDirectory(Path.Combine(config, "PhotoPageGen"));
+            int port;
+            Process ftp = Ftp(served, out port);
+            Publish p = new Publish();
+            p.app_dir = Path.Combine(config, "PhotoPageGen");
+            p.target = album;
+            p.remote_dirname = "Trip";
+            p.titlepage_enabled = true;
+            p.Show();
+            try
+            {
+                Press(p, port, "p");
+                string site = Path.Combine(served, "albums", "Trip");
+                Assert.True(File.Exists(Path.Combine(site, "Day1", "medium", "b.png")));
+                Assert.False(Directory.Exists(Path.Combine(site, "Other")));
+
+                p.remote_dirname = "Vids";
+                p.videos_only = true;
+                Press(p, port, "p");
+                site = Path.Combine(served, "albums", "Vids");
+                Assert.True(File.Exists(Path.Combine(site, "index.html")) && File.Exists(Path.Combine(site, "graphics", "ppg.js")));
+                Assert.False(Directory.Exists(Path.Combine(site, "small")) || Directory.Exists(Path.Combine(site, "Day1")));
+            }
+            finally { p.Close(); ftp.Kill(); }
         }
     }
 }
