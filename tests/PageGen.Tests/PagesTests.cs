@@ -1,0 +1,297 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace PageGen.Tests
+{
+    /// <summary>Issue [C]: the rest of the album page (one test per job).</summary>
+    public class PagesTests
+    {
+        /// <summary>A 60x40 JPEG; with lat/lng, an EXIF GPS block (Intel order, N/E).</summary>
+        static void jpeg(string path, double lat = -1, double lng = -1)
+        {
+            MemoryStream ms = new MemoryStream();
+            using (Bitmap b = new Bitmap(60, 40)) b.Save(ms, ImageFormat.Jpeg);
+            byte[] jpg = ms.ToArray();
+            if (lat < 0) { File.WriteAllBytes(path, jpg); return; }
+            MemoryStream t = new MemoryStream();
+            BinaryWriter w = new BinaryWriter(t);
+            // TIFF header; IFD0 holding only the GPS pointer; GPS IFD (refs inline, values at 80 and 104).
+            w.Write(new byte[] { 0x49, 0x49, 42, 0 }); w.Write(8);
+            w.Write((ushort)1); w.Write((ushort)0x8825); w.Write((ushort)4); w.Write(1); w.Write(26); w.Write(0);
+            w.Write((ushort)4);
+            w.Write((ushort)1); w.Write((ushort)2); w.Write(2); w.Write((int)'N');
+            w.Write((ushort)2); w.Write((ushort)5); w.Write(3); w.Write(80);
+            w.Write((ushort)3); w.Write((ushort)2); w.Write(2); w.Write((int)'E');
+            w.Write((ushort)4); w.Write((ushort)5); w.Write(3); w.Write(104);
+            w.Write(0);
+            foreach (double v in new[] { lat, lng }) { w.Write((int)(v * 1000)); w.Write(1000); w.Write(0); w.Write(1); w.Write(0); w.Write(1); }
+            byte[] tiff = t.ToArray();
+            int len = tiff.Length + 8;
+            using (FileStream f = File.Create(path))
+            {
+                f.Write(jpg, 0, 2);
+                f.Write(new byte[] { 0xFF, 0xE1, (byte)(len >> 8), (byte)len, (byte)'E', (byte)'x', (byte)'i', (byte)'f', 0, 0 }, 0, 10);
+                f.Write(tiff, 0, tiff.Length);
+                f.Write(jpg, 2, jpg.Length - 2);
+            }
+        }
+
+        /// <summary>The main window, shown, with small overall settings (thumbnails 100 high, plain links).</summary>
+        static Form1 open(string cfg)
+        {
+            Directory.CreateDirectory(Path.Combine(cfg, "PhotoPageGen"));
+            File.WriteAllText(Path.Combine(cfg, "PhotoPageGen", "settings2.txt"), "1200\n300\n100\n\n\n0\nfalse\n\nfalse\n\n");
+            Form1 f = new Form1();
+            f.Show();
+            Application.DoEvents();
+            return f;
+        }
+
+        static void close(Form1 f)
+        {
+            TestEnv.Call(f, "browser_close");
+            f.Close();
+            f.Dispose();
+        }
+
+        static void drop(Form1 f, string format, object data)
+        {
+            TestEnv.Call(f, "panel_Out_DragDrop", f, new DragEventArgs(new DataObject(format, data), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+        }
+
+        /// <summary>A window with dir (holding the given pictures) dropped on it.</summary>
+        static Form1 album(string cfg, string dir, params string[] pictures)
+        {
+            foreach (string p in pictures) jpeg(Path.Combine(dir, p));
+            Form1 f = open(cfg);
+            drop(f, DataFormats.FileDrop, new[] { dir });
+            return f;
+        }
+
+        static T C<T>(Form1 f, string name) { return TestEnv.Get<T>(f, name); }
+
+        static string page(string dir, string file = "index.html") { return File.ReadAllText(Path.Combine(dir, file)); }
+
+        static int count(string text, string part) { return (text.Length - text.Replace(part, "").Length) / part.Length; }
+
+        [Fact]
+        public void Job1_two_gps_pictures_with_map_on_show_both_markers_and_centre_on_a_chosen_point()
+        {
+            string cfg = TestEnv.FreshConfig(), dir = TestEnv.TempDir();
+            jpeg(Path.Combine(dir, "a.jpg"), 10.5, 20.25);
+            jpeg(Path.Combine(dir, "b.jpg"), 11.75, 21.5);
+            Form1 f = album(cfg, dir);
+            try
+            {
+                C<CheckBox>(f, "checkBoxMap").Checked = true;
+                string p = page(dir);
+                Assert.Contains("staticmap?", p);
+                Assert.Contains("&markers=|label:A|10.5,20.25", p);
+                Assert.Contains("&markers=|label:B|11.75,21.5", p);
+                ComboBox center = C<ComboBox>(f, "comboBoxMapCenter");
+                Assert.Equal(new object[] { "Point A", "Point B" }, new object[] { center.Items[2], center.Items[3] });
+                center.SelectedIndex = 3;
+                Assert.Contains("center=11.75,21.5&", page(dir));
+            }
+            finally { close(f); }
+        }
+
+        [Fact]
+        public void Job2_placemark_download_and_thumbtack_come_and_go_with_their_boxes()
+        {
+            string cfg = TestEnv.FreshConfig(), dir = TestEnv.TempDir();
+            jpeg(Path.Combine(dir, "a.jpg"), 10.5, 20.25);
+            jpeg(Path.Combine(dir, "b.jpg"), 11.75, 21.5);
+            Form1 f = album(cfg, dir);
+            try
+            {
+                string[] boxes = { "checkBoxPlacemark", "checkBoxDownload", "checkBoxThumbtacks" };
+                foreach (string b in boxes) C<CheckBox>(f, b).Checked = true;
+                string p = page(dir);
+                Assert.Contains("<a href=\"https://www.google.com/maps?q=10.5,20.25&z=15\" target=\"_blank\"><img src=\"graphics/map.png\"", p);
+                Assert.Contains("<a href=\"b.jpg\" download><img src=\"graphics/download.png\"", p);
+                Assert.Equal(new[] { 2, 2, 2 }, new[] { count(p, "graphics/map.png"), count(p, "graphics/download.png"), count(p, "class=\"thumbtack\"") });
+                foreach (string b in boxes) C<CheckBox>(f, b).Checked = false;
+                p = page(dir);
+                Assert.Equal(new[] { 0, 0, 0 }, new[] { count(p, "graphics/map.png"), count(p, "graphics/download.png"), count(p, "class=\"thumbtack\"") });
+            }
+            finally { close(f); }
+        }
+
+        [Fact]
+        public void Job3_dropped_link_and_csv_give_three_players_and_the_video_editor_changes_them()
+        {
+            string cfg = TestEnv.FreshConfig(), dir = TestEnv.TempDir(), csv = Path.Combine(TestEnv.TempDir(), "videos.csv");
+            File.WriteAllText(csv, "Song,https://www.youtube.com/watch?v=BBB222\r\nTalk,https://www.youtube.com/watch?v=CCC333&t=7\r\n");
+            Form1 f = album(cfg, dir, "a.jpg");
+            try
+            {
+                drop(f, DataFormats.Text, "https://youtu.be/AAA111?t=5");
+                drop(f, DataFormats.FileDrop, new[] { csv });
+                Assert.Equal("3 videos", C<Label>(f, "labelVideoCount").Text);
+                string p = page(dir);
+                foreach (string id in new[] { "AAA111", "BBB222", "CCC333" })
+                    Assert.Contains("src=\"https://www.youtube.com/embed/" + id + "?rel=0\"", p);
+                Assert.Equal(3, count(p, "<iframe"));
+
+                TestEnv.Call(f, "comboBoxVideos_DropDown", f, EventArgs.Empty);
+                C<TextBox>(f, "textBoxVideos").Text = "DDD444, 560 x 315";
+                TestEnv.Call(f, "textBoxVideos_KeyUp", f, new KeyEventArgs(Keys.Escape));
+                p = page(dir);
+                Assert.Equal(1, count(p, "<iframe"));
+                Assert.Contains("<iframe width=\"560\" height=\"315\" src=\"https://www.youtube.com/embed/DDD444?rel=0\"", p);
+            }
+            finally { close(f); }
+        }
+
+        [Fact]
+        public void Job4_empty_folder_then_video_links_is_a_video_only_page()
+        {
+            string cfg = TestEnv.FreshConfig(), dir = TestEnv.TempDir();
+            Form1 f = album(cfg, dir);
+            try
+            {
+                drop(f, DataFormats.Text, "https://www.youtube.com/watch?v=AAA111");
+                drop(f, DataFormats.Text, "https://www.youtube.com/watch?v=BBB222&list=x");
+                Assert.True(TestEnv.Get<bool>(typeof(Form1), "videos_only"));
+                Assert.Equal("Drag more Youtube videos here...", C<Label>(f, "label7").Text);
+                string p = page(dir);
+                Assert.Equal(2, count(p, "<iframe"));
+                Assert.DoesNotContain("small/", p);
+            }
+            finally { close(f); }
+        }
+
+        [Fact]
+        public void Job5_picture_named_like_a_sub_folder_links_to_its_page_with_the_title_caption()
+        {
+            string cfg = TestEnv.FreshConfig(), dir = TestEnv.TempDir();
+            Directory.CreateDirectory(Path.Combine(dir, "Trip"));
+            Form1 f = album(cfg, dir, "Trip.jpg", "other.jpg");
+            try
+            {
+                string p = page(dir);
+                Assert.Contains("<a href=\"Trip/index.html\">", p);
+                Assert.Equal(1, count(p, "Trip/index.html"));
+                Assert.Contains("face=\"Fredericka the Great\"", p);
+                Assert.Contains(">Trip</font>", p);
+            }
+            finally { close(f); }
+        }
+
+        [Fact]
+        public void Job6_slideshow_modes_write_their_header_delay_and_one_slide_per_included_picture()
+        {
+            string cfg = TestEnv.FreshConfig(), dir = TestEnv.TempDir();
+            File.WriteAllText(Path.Combine(dir, "PPG_exclusions.txt"), "c.jpg\n");
+            Form1 f = album(cfg, dir, "a.jpg", "b.jpg", "c.jpg");
+            try
+            {
+                C<TextBox>(f, "textBoxSlideshowSeconds").Text = "5";
+                C<CheckBox>(f, "checkBoxSlideshow").Checked = true;
+                Assert.Contains("<a class=\"slideshow_link\" href=\"slideshow.html\">", page(dir));
+                string s = page(dir, "slideshow.html");
+                Assert.Contains("graphics/sss.min.js", s);
+                Assert.Contains("<div class=\"sss\" data-delay=\"5000\">", s);
+                Assert.Equal(new[] { 2, 0 }, new[] { count(s, "<figure><img src=\"medium/"), count(s, "medium/c.jpg") });
+
+                C<ComboBox>(f, "comboBoxSlideshowMode").SelectedIndex = 1;
+                s = page(dir, "slideshow.html");
+                Assert.Contains("graphics/jssor.slider-27.1.0.min.js", s);
+                Assert.Contains("$AutoPlay: 1, $Idle: 4000", s);
+                Assert.Contains("data-u=\"thumbnavigator\"", s);
+                Assert.Equal(2, count(s, "<img data-u=\"image\" src=\"medium/"));
+
+                C<ComboBox>(f, "comboBoxSlideshowMode").SelectedIndex = 2;
+                s = page(dir, "slideshow.html");
+                Assert.Contains("height: 100vh", s);
+                Assert.Contains("<div class=\"sss\" data-delay=\"5000\">", s);
+                Assert.Equal(2, count(s, "<figure><img src=\"medium/"));
+            }
+            finally { close(f); }
+        }
+
+        [Fact]
+        public void Job7_likes_and_comments_include_support_and_mark_every_picture()
+        {
+            string cfg = TestEnv.FreshConfig(), dir = TestEnv.TempDir();
+            Form1 f = album(cfg, dir, "a.jpg", "b.jpg");
+            try
+            {
+                C<CheckBox>(f, "checkBoxLikes").Checked = true;
+                C<CheckBox>(f, "checkBoxComments").Checked = true;
+                string p = page(dir);
+                Assert.StartsWith("<?php include 'graphics/support.php'; ?>\n<!DOCTYPE html>", p);
+                Assert.Contains("<script src=\"graphics/ppg.js\"></script>", p);
+                Assert.Contains(".ccolor { color: " + C<ComboBox>(f, "comboBoxCommentColor").Text + "; }", p);
+                foreach (string id in new[] { "a.jpg", "b.jpg" })
+                {
+                    Assert.Contains("<div class=\"click-trigger\" data-click-id=\"" + id + "\">", p);
+                    Assert.Contains("<?php echo get_like_count('" + id + "'); ?>", p);
+                    Assert.Contains("<form action=\"graphics/comment.php\" method=\"POST\" name=\"" + id + "\"", p);
+                    Assert.Contains("display_commentfile(\"graphics/comments/" + id + ".txt\",true,'')", p);
+                }
+            }
+            finally { close(f); }
+        }
+
+        [Fact]
+        public void Job8_private_translate_back_audio_and_subscribe_show_when_on()
+        {
+            string cfg = TestEnv.FreshConfig(), dir = TestEnv.TempDir();
+            Form1 f = album(cfg, dir, "a.jpg");
+            try
+            {
+                File.WriteAllBytes(Path.Combine(dir, "graphics", "background.mp3"), new byte[16]);
+                string p = page(dir);
+                foreach (string part in new[] { "robots", "google_translate_element", "../index.html", "<audio", "graphics/notifier.php" })
+                    Assert.DoesNotContain(part, p);
+                C<CheckBox>(f, "checkBoxPrivate").Checked = true;
+                TestEnv.Call(f, "checkBoxPrivate_Click", f, EventArgs.Empty);
+                C<CheckBox>(f, "checkBoxTranslate").Checked = true;
+                C<CheckBox>(f, "checkBoxBackButton").Checked = true;
+                C<CheckBox>(f, "checkBoxAudio").Checked = true;
+                C<CheckBox>(f, "checkBoxSubscribed").Checked = true;
+                p = page(dir);
+                Assert.Contains("<meta name=\"robots\" content=\"noindex, nofollow\">", p);
+                Assert.Contains("new google.translate.TranslateElement(", p);
+                Assert.Contains("<a class=\"back_button\" href=\"../index.html\">", p);
+                Assert.Contains("<audio autoplay loop><source src=\"graphics/background.mp3\"", p);
+                Assert.Contains("<form class=\"subscribe\" action=\"graphics/notifier.php\" method=\"POST\"><input type=\"email\" name=\"email\"", p);
+            }
+            finally { close(f); }
+        }
+
+        [Fact]
+        public void Job9_bad_slideshow_seconds_reset_to_2_and_link_without_album_changes_nothing()
+        {
+            string cfg = TestEnv.FreshConfig(), dir = TestEnv.TempDir();
+            Form1 f = album(cfg, dir, "a.jpg");
+            try
+            {
+                C<CheckBox>(f, "checkBoxSlideshow").Checked = true;
+                File.Delete(Path.Combine(dir, "slideshow.html"));
+                C<TextBox>(f, "textBoxSlideshowSeconds").Text = "abc";
+                TestEnv.Call(f, "textBoxSlideshowSeconds_KeyUp", f, new KeyEventArgs(Keys.Return));
+                Assert.Equal("2", C<TextBox>(f, "textBoxSlideshowSeconds").Text);
+                Assert.Contains("<div class=\"sss\" data-delay=\"2000\">", page(dir, "slideshow.html"));
+            }
+            finally { close(f); }
+
+            Form1 g = open(TestEnv.FreshConfig());
+            try
+            {
+                string before = C<Label>(g, "labelVideoCount").Text;
+                drop(g, DataFormats.Text, "https://www.youtube.com/watch?v=AAA111");
+                Assert.Equal("", C<ComboBox>(g, "comboBoxVideos").Text);
+                Assert.Equal(before, C<Label>(g, "labelVideoCount").Text);
+                Assert.Equal("Drag a folder here first...", C<StatusBar>(g, "statusBar1").Text);
+            }
+            finally { close(g); }
+        }
+    }
+}
