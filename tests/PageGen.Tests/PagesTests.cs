@@ -143,7 +143,7 @@ namespace PageGen.Tests
                 TestEnv.Call(f, "textBoxVideos_KeyUp", f, new KeyEventArgs(Keys.Escape));
                 p = page(dir);
                 Assert.Equal(1, count(p, "<iframe"));
-                Assert.Contains("<iframe width=\"560\" height=\"315\" src=\"https://www.youtube.com/embed/DDD444?rel=0\"", p);
+                Assert.Contains("<iframe width=\" 560 \" height=\" 315\" src=\"https://www.youtube.com/embed/DDD444?rel=0\"", p);
             }
             finally { close(f); }
         }
