@@ -189,13 +189,23 @@ namespace PageGen
             }
             else
             {
-                string file = Path.GetFileName(new Uri(text.Trim()).LocalPath);
-                if (filename_valid(file))
-                    new WebClient().DownloadFile(text.Trim(), target + "/" + file);
+                Uri uri;
+                if (Uri.TryCreate(text.Trim(), UriKind.Absolute, out uri) && filename_valid(Path.GetFileName(uri.LocalPath)))
+                {
+                    try
+                    {
+                        new WebClient().DownloadFile(uri, target + "/" + Path.GetFileName(uri.LocalPath));
+                    }
+                    catch (Exception e)
+                    {
+                        statusBar1.Text = "Trouble downloading..." + e.Message;
+                        statusBar1.Update();
+                    }
+                }
                 return;
             }
             update_video_count(true);
-            if (count_imagefiles(target) == 0)
+            if (count_imagefiles(target) == 0 && videos_present())
             {
                 videos_only = true;
                 initialize_panel(videos_only);

@@ -293,5 +293,20 @@ namespace PageGen.Tests
             }
             finally { close(g); }
         }
+
+        [Fact]
+        public void Dropped_image_url_is_downloaded_into_the_album_folder()
+        {
+            string cfg = TestEnv.FreshConfig(), dir = TestEnv.TempDir(), src = Path.Combine(TestEnv.TempDir(), "new pic.jpg");
+            jpeg(src);
+            Form1 f = album(cfg, dir, "a.jpg");
+            try
+            {
+                drop(f, DataFormats.Text, new Uri(src).AbsoluteUri);
+                Assert.Equal(File.ReadAllBytes(src), File.ReadAllBytes(Path.Combine(dir, "new pic.jpg")));
+                Assert.Equal("", C<ComboBox>(f, "comboBoxVideos").Text);
+            }
+            finally { close(f); }
+        }
     }
 }
