@@ -43,6 +43,7 @@ namespace PageGen.Tests
         /// <summary>The main window, shown, with small overall settings (thumbnails 100 high, plain links).</summary>
         static Form1 open(string cfg)
         {
+            TestEnv.Set(typeof(Form1), "image_displayed", false);
             Directory.CreateDirectory(Path.Combine(cfg, "PhotoPageGen"));
             File.WriteAllText(Path.Combine(cfg, "PhotoPageGen", "settings2.txt"), "1200\n300\n100\n\n\n0\nfalse\n\nfalse\n\n");
             Form1 f = new Form1();
