@@ -149,6 +149,7 @@ namespace PageGen.Tests
                 Assert.Equal("Done!", p.labelStatusPublish.Text);
                 Assert.Equal("", what.Text);
                 Assert.True(p.pictureBox1.Visible && !p.pictureBox2.Visible);
+                Assert.True(File.Exists(Path.Combine(served, "albums", "Trip", "a.png")), "original for download");
             }
             finally { Close(f, p); ftp.Kill(); }
         }
