@@ -12,9 +12,9 @@ namespace PageGen
 
 protected void copy_from_install_dir_to_graphics(string filename)
 {
-	// CodeBase is a file: URI; GetDirectoryName turns its slashes into backslashes, and stripping
-	// "file:\" leaves a plain local path. A path with URI escapes such as %20 would keep them.
-	string installdir = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase).Replace (@"file:\", "")+@"\";
+	// CodeBase is a file: URI; its LocalPath is the plain local path (URI escapes such as %20
+	// decoded) on Windows and under Mono alike.
+	string installdir = System.IO.Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath)+@"\";
 
 	string source = installdir+filename;
 
@@ -140,6 +140,8 @@ protected void create_graphics_dir_if_needed( string currentDir, string new_grap
 		copy_from_install_dir_to_graphics("signinicon.png");
 		copy_from_install_dir_to_graphics("ppg.js"); // js must always be included in these cases...
 		copy_from_install_dir_to_graphics("login.php");		
+		copy_from_install_dir_to_graphics("router.php"); // runs index.html as PHP under php -S; .htaccess does it for Apache
+		copy_file_to_graphics_dir(".." + sep + ".htaccess", System.IO.Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath) + sep + ".htaccess");
 		copy_from_install_dir_to_graphics("log_js_event.php");
 		copy_from_install_dir_to_graphics("getAdmin.php");
 		copy_from_install_dir_to_graphics("display_log.php");
