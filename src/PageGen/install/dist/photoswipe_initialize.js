@@ -1,5 +1,5 @@
 // Opens PhotoSwipe on the album page's thumbnails: every link <a href="medium/..." data-size="WxH">
-// (caption from its data-caption or title, else the figcaption of its figure). Needs the page's
+// (caption from its data-title or title, else the figcaption of its figure). Needs the page's
 // PhotoSwipe root element (.pswp), photoswipe.min.js and photoswipe-ui-default.min.js.
 function ppg_photoswipe_items()
 {
@@ -13,7 +13,7 @@ function ppg_photoswipe_items()
 		var img = a.querySelector("img");
 		items.push({ src: a.getAttribute("href"), w: parseInt(size[0], 10), h: parseInt(size[1], 10), el: a,
 			msrc: img ? img.getAttribute("src") : undefined,
-			title: a.getAttribute("data-caption") || a.getAttribute("title") || (cap ? cap.innerHTML : "") });
+			title: a.getAttribute("data-title") || a.getAttribute("title") || (cap ? cap.innerHTML : "") });
 	}
 	return items;
 }
