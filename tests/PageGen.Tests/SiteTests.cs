@@ -1,34 +1,20 @@
 using System;
 using System.Collections.Specialized;
 using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 
 namespace PageGen.Tests
 {
 	public class SiteTests
 	{
-		// The album as the program leaves it for video "vid1" with likes and comments on: the site's
-		// files in graphics/ and the markup ExpandVideoIDs writes, under the PHP include of support.php.
-		static string Album()
-		{
-			string dir = TestEnv.TempDir(), install = Path.GetDirectoryName(new Uri(typeof(Form1).Assembly.CodeBase).LocalPath);
-			Directory.CreateDirectory(Path.Combine(dir, "graphics"));
-			foreach (string f in new[] { "support.php", "likes.php", "comment.php", "login.php", "notifier.php", "router.php" })
-				File.Copy(Path.Combine(install, f), Path.Combine(dir, "graphics", f));
-			File.WriteAllText(Path.Combine(dir, "index.html"), "<?php include 'graphics/support.php'; ?><html><body>"
-				+ "<div id=\"gemfieldvid1\"><?php echo get_like_gems('vid1'); ?> </div>"
-				+ "<div class=\"click-trigger\" data-click-id=\"vid1\"><img id=\"vid1i\" src=\"<?php echo get_like_color('vid1', $user_ip, $user_name); ?>\"></div>"
-				+ "<div id=\"vid1c\" class=\"click-count\"><?php echo get_like_count('vid1'); ?> </div>"
-				+ "<div class=\"ccolor\" id=\"vid1\"><?php if (file_exists('graphics/comments/vid1.txt')) display_commentfile(\"graphics/comments/vid1.txt\",true,''); ?></div>"
-				+ "</body></html>");
-			return dir;
-		}
-
 		// PHP's own server on a free loopback port, serving dir through graphics/router.php.
 		static Process Serve(string dir, out string url)
 		{
@@ -54,11 +40,82 @@ namespace PageGen.Tests
 			}
 		}
 
+		// An album of two pictures regenerated with PhotoSwipe (LightBox 2), likes, comments,
+		// subscribe and the slideshow in the given mode (0-based).
+		static void Done(Form1 f)
+		{
+			TestEnv.Call(f, "browser_close");   // the preview: browseropen is static
+			f.Close();
+			f.Dispose();
+		}
+
+		static Form1 Regenerated(string dir, int slideshow_mode)
+		{
+			for (int i = 0; i < 2; i++)
+				using (Bitmap b = new Bitmap(60, 40)) b.Save(Path.Combine(dir, "p" + i + ".jpg"), ImageFormat.Jpeg);
+			Form1 f = new Form1();
+			f.Settings.LightBox = 2;
+			TestEnv.Set(f, "target", dir);
+			TestEnv.Set(f, "mask_events", true);
+			foreach (string c in new[] { "checkBoxLikes", "checkBoxComments", "checkBoxSubscribed", "checkBoxSlideshow" })
+				TestEnv.Get<CheckBox>(f, c).Checked = true;
+			TestEnv.Get<ComboBox>(f, "comboBoxSlideshowMode").SelectedIndex = slideshow_mode;
+			TestEnv.Set(f, "mask_events", false);
+			TestEnv.Call(f, "Regenerate", false, true, true);
+			return f;
+		}
+
+		[Fact]
+		public void Job1_regenerate_copies_every_file_the_options_use()
+		{
+			TestEnv.FreshConfig();
+			string dir = TestEnv.TempDir();
+			Done(Regenerated(dir, 1));
+			foreach (string name in ("map.png map2.png lightbox-plus-jquery.min.js notifier.php notifier_check_if_subscribed.php subscribed.png ppg.js support.php "
+				+ "likes.php heart.png heart_red.png heart_green.png star.png funny.png champion.png wtf.png sad.png close.png lightbox.css loading.gif next.png prev.png "
+				+ "slideshow.css sss.min.js jssor.slider-27.1.0.min.js spin.svg comment.php signinicon.png comment_small.png login.php getAdmin.php router.php ../.htaccess "
+				+ "dist/photoswipe.css dist/photoswipe.js dist/photoswipe.min.js dist/photoswipe-ui-default.min.js dist/photoswipe_initialize.js "
+				+ "dist/default-skin/default-skin.css dist/default-skin/default-skin.png dist/default-skin/default-skin.svg dist/default-skin/preloader.gif").Split(' '))
+				Assert.True(File.Exists(Path.Combine(dir, "graphics", name)), name);
+		}
+
+		[Fact]
+		public void Job3_thumbnails_open_in_photoswipe_and_each_slideshow_moves_on()
+		{
+			TestEnv.FreshConfig();
+			string dir = TestEnv.TempDir();
+			Form1 f = Regenerated(dir, 0);
+			string page = File.ReadAllText(Path.Combine(dir, "index.html"));
+			Assert.Matches("<a [^>]*data-size=\"\\d+x\\d+\"", page);
+			Assert.Contains("class=\"pswp", page);
+			Assert.Contains("graphics/dist/photoswipe_initialize.js", page);
+			for (int mode = 1; mode <= 3; mode++)
+			{
+				TestEnv.Call(f, "create_slideshow_page", mode);
+				string show = File.ReadAllText(Path.Combine(dir, "slideshow.html"));
+				if (mode == 2)
+					Assert.Contains("$AutoPlay: 1", show);
+				else
+					Assert.Matches("class=\"sss\" data-delay=\"\\d+\"", show);
+				Assert.Contains(mode == 2 ? "graphics/jssor.slider-27.1.0.min.js" : "graphics/sss.min.js", show);
+			}
+			Done(f);
+			// The copied sss.min.js, run by node on a stand-in page: one tick of data-delay shows slide 2 alone.
+			Process node = Process.Start(new ProcessStartInfo("node", "-e \"var kids = [{ tagName: 'IMG', style: {} }, { tagName: 'FIGURE', style: {} }], at = { 'data-delay': '700' }, tick;"
+				+ " var box = { children: kids, getAttribute: n => at[n], setAttribute: (n, v) => at[n] = v, addEventListener: () => 0 };"
+				+ " global.setInterval = (f, ms) => tick = ms == 700 ? f : null; global.document = { readyState: 'complete', querySelectorAll: () => [box] };"
+				+ " require(process.argv[1]); tick(); console.log(at['data-current'] + kids[0].style.display + kids[1].style.display);\" \"" + Path.Combine(dir, "graphics", "sss.min.js") + "\"")
+				{ UseShellExecute = false, RedirectStandardOutput = true });
+			Assert.Equal("1none", node.StandardOutput.ReadToEnd().Trim());
+			node.WaitForExit(10000);
+		}
+
 		[Fact]
 		public void Job2_served_by_php_likes_comments_and_subscribe_work()
 		{
 			TestEnv.FreshConfig();
-			string dir = Album(), url;
+			string dir = TestEnv.TempDir(), url;
+			Done(Regenerated(dir, 0));
 			Process php = Serve(dir, out url);
 			try
 			{
@@ -66,14 +123,15 @@ namespace PageGen.Tests
 				Assert.DoesNotContain("<?php", page);
 				Assert.DoesNotMatch("(Warning|Fatal error|Parse error|Notice)", page);
 				Assert.Contains("graphics/heart.png", page);
-				Assert.Contains("\"count\":1", Request(url + "graphics/likes.php", "Ann", "id", "vid1", "kind", "0"));
-				Assert.Contains("\"count\":2", Request(url + "graphics/likes.php", "Bob", "id", "vid1", "kind", "2"));
-				Assert.Contains("\"count\":2", Request(url + "graphics/likes.php", "Bob", "id", "vid1", "kind", "0"));
-				Assert.Contains("<b>Ann</b>: Nice view", Request(url + "graphics/comment.php", "Ann", "id", "vid1", "commentContent", "Nice view"));
+				Assert.Contains("\"count\":1", Request(url + "graphics/likes.php", "Ann", "id", "p0.jpg", "kind", "0"));
+				Assert.Contains("\"count\":2", Request(url + "graphics/likes.php", "Bob", "id", "p0.jpg", "kind", "2"));
+				Assert.Contains("\"count\":2", Request(url + "graphics/likes.php", "Bob", "id", "p0.jpg", "kind", "0"));
+				Assert.Contains("<b>Ann</b>: Nice view", Request(url + "graphics/comment.php", "Ann", "id", "p0.jpg", "commentContent", "Nice view"));
 				Request(url + "graphics/notifier.php", "Ann", "email", "ann@example.org");
 				page = Request(url, "Ann");
 				Assert.Contains("<b>Ann</b>: Nice view", page);
 				Assert.Contains("graphics/heart_red.png", page);
+				Assert.Contains("id = \"p0.jpgc\" class=\"click-count\">2", page);
 				Assert.Contains("graphics/funny.png", page);
 				Assert.StartsWith("ann@example.org", File.ReadAllText(Path.Combine(dir, "graphics", "subscribers.txt")));
 			}
@@ -84,15 +142,15 @@ namespace PageGen.Tests
 		public void Job4_empty_comment_and_requests_without_id_store_nothing()
 		{
 			TestEnv.FreshConfig();
-			string dir = Album(), url;
+			string dir = TestEnv.TempDir(), url;
+			Done(Regenerated(dir, 0));
 			Process php = Serve(dir, out url);
 			try
 			{
-				Request(url + "graphics/comment.php", "Ann", "id", "vid1", "commentContent", "  ");
+				Request(url + "graphics/comment.php", "Ann", "id", "p0.jpg", "commentContent", "  ");
 				Request(url + "graphics/comment.php", "Ann", "commentContent", "No id");
 				Request(url + "graphics/likes.php", "Ann", "kind", "1");
-				Assert.False(File.Exists(Path.Combine(dir, "graphics", "comments", "vid1.txt")));
-				Assert.Empty(Directory.GetFiles(Path.Combine(dir, "graphics"), "*.txt", SearchOption.AllDirectories));
+				Assert.False(Directory.Exists(Path.Combine(dir, "graphics", "comments")) || Directory.Exists(Path.Combine(dir, "graphics", "likes")));
 			}
 			finally { php.Kill(); php.WaitForExit(5000); }
 		}
