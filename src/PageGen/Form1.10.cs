@@ -66,6 +66,9 @@ namespace PageGen
                 retrieve_settings(dir + "\\" + "PPG_settings.txt", false);
 
             GroupStats.total_images = scan_images(new List<FileInfo>(new DirectoryInfo(dir).GetFiles()), true);
+            // A folder with no pictures but a video list is a video-only album.
+            videos_only = GroupStats.total_images == 0 && videos_present();
+            initialize_panel(videos_only);
             if (GroupStats.total_images == 0 || !infrastructure_all_exists() || check_for_new_files(dir))
                 return false;
 

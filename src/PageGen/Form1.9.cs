@@ -197,6 +197,7 @@ namespace PageGen
                         comboBoxMode.SelectedIndex = int.Parse(reader.ReadLine());
                         checkBoxSort.Checked = bool.Parse(reader.ReadLine());
                         FilenameSortOrder_save = int.Parse(reader.ReadLine());
+                        labelSortOrder.Text = (FilenameSortOrder_save == 1) ? "A-Z" : "Z-A";
                         thumbnail_scale_factor = double.Parse(reader.ReadLine());
                         font_size_offset = int.Parse(reader.ReadLine());
 

@@ -760,7 +760,7 @@ namespace PageGen
             this.labelSortOrder.Name = "labelSortOrder";
             this.labelSortOrder.Size = new System.Drawing.Size(58, 17);
             this.labelSortOrder.TabIndex = 6;
-            this.labelSortOrder.Text = "";
+            this.labelSortOrder.Text = "A-Z";
             // 
             // label9
             // 

@@ -163,6 +163,9 @@ namespace PageGen.Tests
                 string p = page(dir);
                 Assert.Equal(2, count(p, "<iframe"));
                 Assert.DoesNotContain("small/", p);
+                TestEnv.Set(typeof(Form1), "videos_only", false);
+                drop(f, DataFormats.FileDrop, new[] { dir });   // opened again: still video-only
+                Assert.Equal("Drag more Youtube videos here...", C<Label>(f, "label7").Text);
             }
             finally { close(f); }
         }
