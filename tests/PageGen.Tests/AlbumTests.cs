@@ -353,6 +353,8 @@ namespace PageGen.Tests
             }
             finally { close(f); }
 
+            // the program made dir the working folder; a restart would not start in it
+            Directory.SetCurrentDirectory(Path.GetTempPath());
             Directory.Delete(dir, true);
             Form1 g = open(cfg);
             try

@@ -6,6 +6,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -22,6 +23,7 @@ namespace PageGen.Tests
             l.Stop();
             ProcessStartInfo si = new ProcessStartInfo("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p " + port + " -u u -P p -w -d " + dir);
             si.UseShellExecute = false;
+            si.WorkingDirectory = dir;
             si.RedirectStandardError = true;
             si.RedirectStandardOutput = true;
             Process p = Process.Start(si);
@@ -29,7 +31,7 @@ namespace PageGen.Tests
             p.BeginOutputReadLine();
             for (int i = 0; i < 100; i++)
             {
-                try { new TcpClient("127.0.0.1", port).Close(); break; } catch (SocketException) { System.Threading.Thread.Sleep(100); }
+                try { new TcpClient("127.0.0.1", port).Close(); break; } catch (SocketException) { Thread.Sleep(100); }
             }
             return p;
         }
@@ -51,11 +53,23 @@ namespace PageGen.Tests
             return f;
         }
 
-        /// <summary>Publish button of the main window: the Publish window opens on its own thread.</summary>
+        /// <summary>Publish button of the main window: the Publish window opens on its own thread;
+        /// waits until its window is made (the button only waits for the flag set before it).</summary>
         static Publish Window(Form1 f)
         {
             TestEnv.Call(f, "buttonPublish_Click", f, EventArgs.Empty);
-            return TestEnv.Get<Publish>(f, "publish");
+            Publish p = null;
+            Stopwatch w = Stopwatch.StartNew();
+            while (((p = TestEnv.Get<Publish>(f, "publish")) == null || !p.IsHandleCreated) && w.ElapsedMilliseconds < 10000) Thread.Sleep(20);
+            return p;
+        }
+
+        /// <summary>Closes the Publish window on its own thread and waits until its thread has let it go.</summary>
+        static void Shut(Publish p)
+        {
+            if (p != null && p.IsHandleCreated) p.BeginInvoke((MethodInvoker)p.Close);
+            Stopwatch w = Stopwatch.StartNew();
+            while (TestEnv.Get<int>(typeof(Form1), "publishopen") != 0 && w.ElapsedMilliseconds < 10000) Thread.Sleep(20);
         }
 
         /// <summary>Fills tab 0 (or the given tab's link) on the window's thread, presses Publish, waits.</summary>
@@ -74,13 +88,15 @@ namespace PageGen.Tests
                 p.buttonPublish.PerformClick();
             });
             Stopwatch w = Stopwatch.StartNew();
-            while (Publish.running && w.ElapsedMilliseconds < 30000) Application.DoEvents();
+            // a window on its own thread: no painting here meanwhile (two threads drawing at once corrupt libgdiplus' GLib lists)
+            while (Publish.running && w.ElapsedMilliseconds < 30000)
+                if (p.InvokeRequired) Thread.Sleep(20); else Application.DoEvents();
             Application.DoEvents();
         }
 
         static void Close(Form1 f, Publish p)
         {
-            p.Invoke((MethodInvoker)p.Close);
+            Shut(p);
             TestEnv.Call(f, "browser_close");
             f.Close();
             f.Dispose();
@@ -117,7 +133,7 @@ namespace PageGen.Tests
                 Assert.Equal(url, entry.PublishedURL);
                 Assert.Equal(DateTime.Parse(date), DateTime.Parse(entry.LastPublished));
 
-                p.Invoke((MethodInvoker)p.Close);
+                Shut(p);
                 p = Window(f);
                 Assert.Equal(port.ToString(), p.textBoxPort.Text);
                 Assert.Equal("http://example.test/", p.textBoxWebAddress.Text);

@@ -13,6 +13,9 @@ namespace PageGen.Tests
             Directory.CreateDirectory(dir);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
             Environment.SetEnvironmentVariable("MONO_IOMAP", "all");
+            // as at a fresh start: the statics the last test left (picture shown, album, publish flags) back to their first values
+            typeof(Form1).TypeInitializer.Invoke(null, null);
+            typeof(Module1).TypeInitializer.Invoke(null, null);
             return dir;
         }
 
