@@ -194,7 +194,7 @@ namespace PageGen
         /// negative input all return default_value. For example, "0" with a default of 350 gives
         /// 350.
         /// </summary>
-        private int parse_text_into_number(string line, int default_value)
+        internal static int parse_text_into_number(string line, int default_value)
         {
             int value;
             if (int.TryParse(line, out value) && value > 0)

@@ -48,9 +48,9 @@ namespace PageGen
         /// </summary>
         public SettingsDescriptor get_settings(SettingsDescriptor settings)
         {
-            settings.DefaultSiteWidth = parse_text_into_number(textBoxSiteWidth.Text, 1200);
-            settings.MainImageWidth = parse_text_into_number(textBoxMainImageWidth.Text, 2000);
-            settings.DefaultThumbnailHeight = parse_text_into_number(textBoxThumbnailHeight.Text, 350);
+            settings.DefaultSiteWidth = Form1.parse_text_into_number(textBoxSiteWidth.Text, 1200);
+            settings.MainImageWidth = Form1.parse_text_into_number(textBoxMainImageWidth.Text, 2000);
+            settings.DefaultThumbnailHeight = Form1.parse_text_into_number(textBoxThumbnailHeight.Text, 350);
             settings.LightBox = comboBoxLightBox.SelectedIndex;
             settings.LightBoxDisplayCaptions = checkBoxDisplayCaptionsOnLightbox.Checked;
             settings.Copyright = textBoxCopyright.Text;
@@ -65,17 +65,6 @@ namespace PageGen
                 Convert.ToString(settings.UseDateTimeChecks), settings.AdminName });
             File.WriteAllText(Path.Combine(dir, "Admin.txt"), settings.AdminName);
             return settings;
-        }
-
-        // As Form1.parse_text_into_number: only a positive integer, else the default.
-        private int parse_text_into_number(string line, int default_value)
-        {
-            int value;
-            if (int.TryParse(line, out value) && value > 0)
-            {
-                return value;
-            }
-            return default_value;
         }
 
         private void InitializeComponent()
