@@ -65,27 +65,6 @@ namespace PageGen.Tests
             }
         }
 
-        /// <summary>The main window, shown, with small overall settings (settings2.txt): medium
-        /// copies 300 wide, thumbnails 100 high, plain links unless lightbox says. The picture shown
-        /// is Form1's static state, left over from the test before.</summary>
-        static Form1 open(string cfg, int lightbox = 0)
-        {
-            TestEnv.Set(typeof(Form1), "image_displayed", false);
-            Directory.CreateDirectory(Path.Combine(cfg, "PhotoPageGen"));
-            File.WriteAllText(Path.Combine(cfg, "PhotoPageGen", "settings2.txt"), "1200\n300\n100\n\n\n" + lightbox + "\nfalse\n\nfalse\n\n");
-            Form1 f = new Form1();
-            f.Show();
-            Application.DoEvents();
-            return f;
-        }
-
-        static void close(Form1 f)
-        {
-            TestEnv.Call(f, "browser_close");
-            f.Close();
-            f.Dispose();
-        }
-
         static void drop(Form1 f, string path)
         {
             DataObject data = new DataObject(DataFormats.FileDrop, new[] { path });
@@ -111,7 +90,7 @@ namespace PageGen.Tests
         {
             string cfg = TestEnv.FreshConfig();
             string dir = album();
-            Form1 f = open(cfg);
+            Form1 f = TestEnv.OpenMainWindow(cfg);
             List<string> status = new List<string>();
             C<StatusBar>(f, "statusBar1").TextChanged += (s, e) => status.Add(((Control)s).Text);
             try
@@ -134,7 +113,7 @@ namespace PageGen.Tests
                 Assert.Equal(-2.2945, a.gps_long, 4);
                 Assert.Equal((6, 32, 48, 400), (d_turned.orientation, d_turned.width, d_turned.height, d_turned.iso));
             }
-            finally { close(f); }
+            finally { TestEnv.CloseMainWindow(f); }
         }
 
         [Fact]
@@ -142,7 +121,7 @@ namespace PageGen.Tests
         {
             string cfg = TestEnv.FreshConfig();
             string dir = album();
-            Form1 f = open(cfg);
+            Form1 f = TestEnv.OpenMainWindow(cfg);
             try
             {
                 drop(f, dir);
@@ -158,7 +137,7 @@ namespace PageGen.Tests
                 Assert.Equal("Showing 2/4 : b.png", C<StatusBar>(f, "statusBar1").Text);
                 Assert.StartsWith("b.png", C<Label>(f, "labelExif").Text);
             }
-            finally { close(f); }
+            finally { TestEnv.CloseMainWindow(f); }
         }
 
         [Fact]
@@ -166,7 +145,7 @@ namespace PageGen.Tests
         {
             string cfg = TestEnv.FreshConfig();
             string dir = album();
-            Form1 f = open(cfg);
+            Form1 f = TestEnv.OpenMainWindow(cfg);
             try
             {
                 drop(f, dir);
@@ -179,11 +158,11 @@ namespace PageGen.Tests
                 TestEnv.Call(f, "textBoxCaption_KeyDown", box, new KeyEventArgs(Keys.Return));
                 Assert.Contains("Eiffel tower", page(dir));
             }
-            finally { close(f); }
+            finally { TestEnv.CloseMainWindow(f); }
 
-            Form1 g = open(cfg);
+            Form1 g = TestEnv.OpenMainWindow(cfg);
             try { Assert.Equal("Eiffel tower", C<TextBox>(g, "textBoxCaption").Text); }
-            finally { close(g); }
+            finally { TestEnv.CloseMainWindow(g); }
         }
 
         [Fact]
@@ -191,7 +170,7 @@ namespace PageGen.Tests
         {
             string cfg = TestEnv.FreshConfig();
             string dir = album();
-            Form1 f = open(cfg);
+            Form1 f = TestEnv.OpenMainWindow(cfg);
             try
             {
                 drop(f, dir);
@@ -209,7 +188,7 @@ namespace PageGen.Tests
                 Assert.Contains("small/b.png", page(dir));
                 Assert.Equal(0, f.GroupStats.exclusions);
             }
-            finally { close(f); }
+            finally { TestEnv.CloseMainWindow(f); }
         }
 
         [Fact]
@@ -217,7 +196,7 @@ namespace PageGen.Tests
         {
             string cfg = TestEnv.FreshConfig();
             string dir = album();
-            Form1 f = open(cfg);
+            Form1 f = TestEnv.OpenMainWindow(cfg);
             try
             {
                 drop(f, dir);
@@ -228,7 +207,7 @@ namespace PageGen.Tests
                 Assert.Equal(0, current());
                 Assert.StartsWith("a_exif.jpg", C<Label>(f, "labelExif").Text);
             }
-            finally { close(f); }
+            finally { TestEnv.CloseMainWindow(f); }
         }
 
         [Fact]
@@ -236,7 +215,7 @@ namespace PageGen.Tests
         {
             string cfg = TestEnv.FreshConfig();
             string dir = album();
-            Form1 f = open(cfg);
+            Form1 f = TestEnv.OpenMainWindow(cfg);
             try
             {
                 drop(f, dir);
@@ -250,7 +229,7 @@ namespace PageGen.Tests
                 Assert.Contains("small/e_new.jpg", page(dir));
                 Assert.True(File.Exists(Path.Combine(dir, "medium", "e_new.jpg")));
             }
-            finally { close(f); }
+            finally { TestEnv.CloseMainWindow(f); }
         }
 
         static int non_white(string file)
@@ -269,7 +248,7 @@ namespace PageGen.Tests
         {
             string cfg = TestEnv.FreshConfig();
             string dir = album();
-            Form1 f = open(cfg);
+            Form1 f = TestEnv.OpenMainWindow(cfg);
             try
             {
                 drop(f, dir);
@@ -288,7 +267,7 @@ namespace PageGen.Tests
                 Assert.True(non_white(medium) > plain + 1000);
                 w.Close();
             }
-            finally { close(f); }
+            finally { TestEnv.CloseMainWindow(f); }
         }
 
         [Fact]
@@ -296,7 +275,7 @@ namespace PageGen.Tests
         {
             string cfg = TestEnv.FreshConfig();
             string dir = album();
-            Form1 f = open(cfg);
+            Form1 f = TestEnv.OpenMainWindow(cfg);
             try
             {
                 drop(f, dir);
@@ -316,7 +295,7 @@ namespace PageGen.Tests
                 C<CheckBox>(f, "checkBoxSort").Checked = true;
                 Assert.True(page(dir).IndexOf("small/d_turned.jpg") < page(dir).IndexOf("small/a_exif.jpg"));
             }
-            finally { close(f); }
+            finally { TestEnv.CloseMainWindow(f); }
         }
 
         [Fact]
@@ -324,7 +303,7 @@ namespace PageGen.Tests
         {
             string cfg = TestEnv.FreshConfig();
             string dir = album();
-            Form1 f = open(cfg, 2);
+            Form1 f = TestEnv.OpenMainWindow(cfg, 2);
             try
             {
                 drop(f, dir);
@@ -332,7 +311,7 @@ namespace PageGen.Tests
                     using (Image m = Image.FromFile(Path.Combine(dir, "medium", name)))
                         Assert.Contains("<a href=\"medium/" + name + "\" data-size=\"" + m.Width + "x" + m.Height + "\"", page(dir));
             }
-            finally { close(f); }
+            finally { TestEnv.CloseMainWindow(f); }
         }
 
         [Fact]
@@ -341,7 +320,7 @@ namespace PageGen.Tests
             string cfg = TestEnv.FreshConfig();
             string dir = TestEnv.TempDir();
             File.WriteAllText(Path.Combine(dir, "notes.txt"), "no pictures here");
-            Form1 f = open(cfg);
+            Form1 f = TestEnv.OpenMainWindow(cfg);
             List<string> prompt = new List<string>();
             try
             {
@@ -351,18 +330,18 @@ namespace PageGen.Tests
                 Assert.False(File.Exists(Path.Combine(dir, "index.html")));
                 Assert.False(C<Panel>(f, "panelControls").Visible);
             }
-            finally { close(f); }
+            finally { TestEnv.CloseMainWindow(f); }
 
             // the program made dir the working folder; a restart would not start in it
             Directory.SetCurrentDirectory(Path.GetTempPath());
             Directory.Delete(dir, true);
-            Form1 g = open(cfg);
+            Form1 g = TestEnv.OpenMainWindow(cfg);
             try
             {
                 Assert.False(TestEnv.Get<bool>(typeof(Form1), "image_displayed"));
                 Assert.False(Directory.Exists(dir));
             }
-            finally { close(g); }
+            finally { TestEnv.CloseMainWindow(g); }
         }
     }
 }

@@ -1,6 +1,4 @@
 using System;
-using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
 using Xunit;
@@ -10,55 +8,6 @@ namespace PageGen.Tests
     /// <summary>Issue [C]: the rest of the album page (one test per job).</summary>
     public class PagesTests
     {
-        /// <summary>A 60x40 JPEG; with lat/lng, an EXIF GPS block (Intel order, N/E).</summary>
-        static void jpeg(string path, double lat = -1, double lng = -1)
-        {
-            MemoryStream ms = new MemoryStream();
-            using (Bitmap b = new Bitmap(60, 40)) b.Save(ms, ImageFormat.Jpeg);
-            byte[] jpg = ms.ToArray();
-            if (lat < 0) { File.WriteAllBytes(path, jpg); return; }
-            MemoryStream t = new MemoryStream();
-            BinaryWriter w = new BinaryWriter(t);
-            // TIFF header; IFD0 holding only the GPS pointer; GPS IFD (refs inline, values at 80 and 104).
-            w.Write(new byte[] { 0x49, 0x49, 42, 0 }); w.Write(8);
-            w.Write((ushort)1); w.Write((ushort)0x8825); w.Write((ushort)4); w.Write(1); w.Write(26); w.Write(0);
-            w.Write((ushort)4);
-            w.Write((ushort)1); w.Write((ushort)2); w.Write(2); w.Write((int)'N');
-            w.Write((ushort)2); w.Write((ushort)5); w.Write(3); w.Write(80);
-            w.Write((ushort)3); w.Write((ushort)2); w.Write(2); w.Write((int)'E');
-            w.Write((ushort)4); w.Write((ushort)5); w.Write(3); w.Write(104);
-            w.Write(0);
-            foreach (double v in new[] { lat, lng }) { w.Write((int)(v * 1000)); w.Write(1000); w.Write(0); w.Write(1); w.Write(0); w.Write(1); }
-            byte[] tiff = t.ToArray();
-            int len = tiff.Length + 8;
-            using (FileStream f = File.Create(path))
-            {
-                f.Write(jpg, 0, 2);
-                f.Write(new byte[] { 0xFF, 0xE1, (byte)(len >> 8), (byte)len, (byte)'E', (byte)'x', (byte)'i', (byte)'f', 0, 0 }, 0, 10);
-                f.Write(tiff, 0, tiff.Length);
-                f.Write(jpg, 2, jpg.Length - 2);
-            }
-        }
-
-        /// <summary>The main window, shown, with small overall settings (thumbnails 100 high, plain links).</summary>
-        static Form1 open(string cfg)
-        {
-            TestEnv.Set(typeof(Form1), "image_displayed", false);
-            Directory.CreateDirectory(Path.Combine(cfg, "PhotoPageGen"));
-            File.WriteAllText(Path.Combine(cfg, "PhotoPageGen", "settings2.txt"), "1200\n300\n100\n\n\n0\nfalse\n\nfalse\n\n");
-            Form1 f = new Form1();
-            f.Show();
-            Application.DoEvents();
-            return f;
-        }
-
-        static void close(Form1 f)
-        {
-            TestEnv.Call(f, "browser_close");
-            f.Close();
-            f.Dispose();
-        }
-
         static void drop(Form1 f, string format, object data)
         {
             TestEnv.Call(f, "panel_Out_DragDrop", f, new DragEventArgs(new DataObject(format, data), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
@@ -67,8 +16,8 @@ namespace PageGen.Tests
         /// <summary>A window with dir (holding the given pictures) dropped on it.</summary>
         static Form1 album(string cfg, string dir, params string[] pictures)
         {
-            foreach (string p in pictures) jpeg(Path.Combine(dir, p));
-            Form1 f = open(cfg);
+            foreach (string p in pictures) TestEnv.Jpeg(Path.Combine(dir, p));
+            Form1 f = TestEnv.OpenMainWindow(cfg);
             drop(f, DataFormats.FileDrop, new[] { dir });
             return f;
         }
@@ -83,8 +32,8 @@ namespace PageGen.Tests
         public void Job1_two_gps_pictures_with_map_on_show_both_markers_and_centre_on_a_chosen_point()
         {
             string cfg = TestEnv.FreshConfig(), dir = TestEnv.TempDir();
-            jpeg(Path.Combine(dir, "a.jpg"), 10.5, 20.25);
-            jpeg(Path.Combine(dir, "b.jpg"), 11.75, 21.5);
+            TestEnv.Jpeg(Path.Combine(dir, "a.jpg"), 10.5, 20.25);
+            TestEnv.Jpeg(Path.Combine(dir, "b.jpg"), 11.75, 21.5);
             Form1 f = album(cfg, dir);
             try
             {
@@ -98,15 +47,15 @@ namespace PageGen.Tests
                 center.SelectedIndex = 3;
                 Assert.Contains("center=11.75,21.5&", page(dir));
             }
-            finally { close(f); }
+            finally { TestEnv.CloseMainWindow(f); }
         }
 
         [Fact]
         public void Job2_placemark_download_and_thumbtack_come_and_go_with_their_boxes()
         {
             string cfg = TestEnv.FreshConfig(), dir = TestEnv.TempDir();
-            jpeg(Path.Combine(dir, "a.jpg"), 10.5, 20.25);
-            jpeg(Path.Combine(dir, "b.jpg"), 11.75, 21.5);
+            TestEnv.Jpeg(Path.Combine(dir, "a.jpg"), 10.5, 20.25);
+            TestEnv.Jpeg(Path.Combine(dir, "b.jpg"), 11.75, 21.5);
             Form1 f = album(cfg, dir);
             try
             {
@@ -120,7 +69,7 @@ namespace PageGen.Tests
                 p = page(dir);
                 Assert.Equal(new[] { 0, 0, 0 }, new[] { count(p, "graphics/map.png"), count(p, "graphics/download.png"), count(p, "class=\"thumbtack\"") });
             }
-            finally { close(f); }
+            finally { TestEnv.CloseMainWindow(f); }
         }
 
         [Fact]
@@ -146,7 +95,7 @@ namespace PageGen.Tests
                 Assert.Equal(1, count(p, "<iframe"));
                 Assert.Contains("<iframe width=\" 560 \" height=\" 315\" src=\"https://www.youtube.com/embed/DDD444?rel=0\"", p);
             }
-            finally { close(f); }
+            finally { TestEnv.CloseMainWindow(f); }
         }
 
         [Fact]
@@ -167,7 +116,7 @@ namespace PageGen.Tests
                 drop(f, DataFormats.FileDrop, new[] { dir });   // opened again: still video-only
                 Assert.Equal("Drag more Youtube videos here...", C<Label>(f, "label7").Text);
             }
-            finally { close(f); }
+            finally { TestEnv.CloseMainWindow(f); }
         }
 
         [Fact]
@@ -184,7 +133,7 @@ namespace PageGen.Tests
                 Assert.Contains("face=\"Fredericka the Great\"", p);
                 Assert.Contains(">Trip</font>", p);
             }
-            finally { close(f); }
+            finally { TestEnv.CloseMainWindow(f); }
         }
 
         [Fact]
@@ -216,7 +165,7 @@ namespace PageGen.Tests
                 Assert.Contains("<div class=\"sss\" data-delay=\"5000\">", s);
                 Assert.Equal(2, count(s, "<figure><img src=\"medium/"));
             }
-            finally { close(f); }
+            finally { TestEnv.CloseMainWindow(f); }
         }
 
         [Fact]
@@ -240,7 +189,7 @@ namespace PageGen.Tests
                     Assert.Contains("display_commentfile(\"graphics/comments/" + id + ".txt\",true,'')", p);
                 }
             }
-            finally { close(f); }
+            finally { TestEnv.CloseMainWindow(f); }
         }
 
         [Fact]
@@ -267,7 +216,7 @@ namespace PageGen.Tests
                 Assert.Contains("<audio autoplay loop><source src=\"graphics/background.mp3\"", p);
                 Assert.Contains("<form class=\"subscribe\" action=\"graphics/notifier.php\" method=\"POST\"><input type=\"email\" name=\"email\"", p);
             }
-            finally { close(f); }
+            finally { TestEnv.CloseMainWindow(f); }
         }
 
         [Fact]
@@ -284,9 +233,9 @@ namespace PageGen.Tests
                 Assert.Equal("2", C<TextBox>(f, "textBoxSlideshowSeconds").Text);
                 Assert.Contains("<div class=\"sss\" data-delay=\"2000\">", page(dir, "slideshow.html"));
             }
-            finally { close(f); }
+            finally { TestEnv.CloseMainWindow(f); }
 
-            Form1 g = open(TestEnv.FreshConfig());
+            Form1 g = TestEnv.OpenMainWindow(TestEnv.FreshConfig());
             try
             {
                 string before = C<Label>(g, "labelVideoCount").Text;
@@ -295,14 +244,14 @@ namespace PageGen.Tests
                 Assert.Equal(before, C<Label>(g, "labelVideoCount").Text);
                 Assert.Equal("Drag a folder here first...", C<StatusBar>(g, "statusBar1").Text);
             }
-            finally { close(g); }
+            finally { TestEnv.CloseMainWindow(g); }
         }
 
         [Fact]
         public void Dropped_image_url_is_downloaded_into_the_album_folder()
         {
             string cfg = TestEnv.FreshConfig(), dir = TestEnv.TempDir(), src = Path.Combine(TestEnv.TempDir(), "new pic.jpg");
-            jpeg(src);
+            TestEnv.Jpeg(src);
             Form1 f = album(cfg, dir, "a.jpg");
             try
             {
@@ -310,7 +259,7 @@ namespace PageGen.Tests
                 Assert.Equal(File.ReadAllBytes(src), File.ReadAllBytes(Path.Combine(dir, "new pic.jpg")));
                 Assert.Equal("", C<ComboBox>(f, "comboBoxVideos").Text);
             }
-            finally { close(f); }
+            finally { TestEnv.CloseMainWindow(f); }
         }
     }
 }

@@ -4,8 +4,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -17,23 +15,7 @@ namespace PageGen.Tests
         // Debian's FTP server on a free port, user "u", password "p", serving dir
         static Process Ftp(string dir, out int port)
         {
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            ProcessStartInfo si = new ProcessStartInfo("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p " + port + " -u u -P p -w -d " + dir);
-            si.UseShellExecute = false;
-            si.WorkingDirectory = dir;
-            si.RedirectStandardError = true;
-            si.RedirectStandardOutput = true;
-            Process p = Process.Start(si);
-            p.BeginErrorReadLine();
-            p.BeginOutputReadLine();
-            for (int i = 0; i < 100; i++)
-            {
-                try { new TcpClient("127.0.0.1", port).Close(); break; } catch (SocketException) { Thread.Sleep(100); }
-            }
-            return p;
+            return TestEnv.StartServer("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p {0} -u u -P p -w -d " + dir, dir, out port);
         }
 
         /// <summary>The main window with the album folder "Trip" (one picture) dropped on it.</summary>
@@ -42,12 +24,7 @@ namespace PageGen.Tests
             album = Path.Combine(TestEnv.TempDir(), "Trip");
             Directory.CreateDirectory(album);
             using (Bitmap b = new Bitmap(48, 32)) b.Save(Path.Combine(album, "a.png"), ImageFormat.Png);
-            Directory.CreateDirectory(Path.Combine(config, "PhotoPageGen"));
-            File.WriteAllText(Path.Combine(config, "PhotoPageGen", "settings2.txt"), "1200\n300\n100\n\n\n0\nfalse\n\nfalse\n\n");
-            Module1.ayg = false;
-            TestEnv.Set(typeof(Form1), "image_displayed", false);
-            Form1 f = new Form1();
-            f.Show();
+            Form1 f = TestEnv.OpenMainWindow(config);
             DataObject data = new DataObject(DataFormats.FileDrop, new[] { album });
             TestEnv.Call(f, "panel_Out_DragDrop", f, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
             return f;
@@ -97,9 +74,7 @@ namespace PageGen.Tests
         static void Close(Form1 f, Publish p)
         {
             Shut(p);
-            TestEnv.Call(f, "browser_close");
-            f.Close();
-            f.Dispose();
+            TestEnv.CloseMainWindow(f);
         }
 
         static string Url(Form1 f) { return f.published_website_url; }

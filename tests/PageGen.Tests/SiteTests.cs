@@ -1,13 +1,9 @@
 using System;
 using System.Collections.Specialized;
 using System.Diagnostics;
-using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -18,13 +14,9 @@ namespace PageGen.Tests
 		// PHP's own server on a free loopback port, serving dir through graphics/router.php.
 		static Process Serve(string dir, out string url)
 		{
-			TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-			l.Start(); int port = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop();
-			Process p = Process.Start(new ProcessStartInfo("php", "-S 127.0.0.1:" + port + " graphics/router.php") { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true });
-			p.BeginErrorReadLine(); p.BeginOutputReadLine();
+			int port;
+			Process p = TestEnv.StartServer("php", "-S 127.0.0.1:{0} graphics/router.php", dir, out port);
 			url = "http://127.0.0.1:" + port + "/";
-			for (int i = 0; i < 100; i++)
-				try { new TcpClient("127.0.0.1", port).Close(); break; } catch (SocketException) { Thread.Sleep(100); }
 			return p;
 		}
 
@@ -42,17 +34,10 @@ namespace PageGen.Tests
 
 		// An album of two pictures regenerated with PhotoSwipe (LightBox 2), likes, comments,
 		// subscribe and the slideshow in the given mode (0-based).
-		static void Done(Form1 f)
-		{
-			TestEnv.Call(f, "browser_close");   // the preview: browseropen is static
-			f.Close();
-			f.Dispose();
-		}
-
 		static Form1 Regenerated(string dir, int slideshow_mode)
 		{
 			for (int i = 0; i < 2; i++)
-				using (Bitmap b = new Bitmap(60, 40)) b.Save(Path.Combine(dir, "p" + i + ".jpg"), ImageFormat.Jpeg);
+				TestEnv.Jpeg(Path.Combine(dir, "p" + i + ".jpg"));
 			Form1 f = new Form1();
 			f.Settings.LightBox = 2;
 			TestEnv.Set(f, "target", dir);
@@ -70,7 +55,7 @@ namespace PageGen.Tests
 		{
 			TestEnv.FreshConfig();
 			string dir = TestEnv.TempDir();
-			Done(Regenerated(dir, 1));
+			TestEnv.CloseMainWindow(Regenerated(dir, 1));
 			foreach (string name in ("map.png map2.png lightbox-plus-jquery.min.js notifier.php notifier_check_if_subscribed.php subscribed.png ppg.js support.php "
 				+ "likes.php heart.png heart_red.png heart_green.png star.png funny.png champion.png wtf.png sad.png close.png lightbox.css loading.gif next.png prev.png "
 				+ "slideshow.css sss.min.js jssor.slider-27.1.0.min.js spin.svg comment.php signinicon.png comment_small.png login.php getAdmin.php router.php ../.htaccess "
@@ -99,7 +84,7 @@ namespace PageGen.Tests
 					Assert.Matches("class=\"sss\" data-delay=\"\\d+\"", show);
 				Assert.Contains(mode == 2 ? "graphics/jssor.slider-27.1.0.min.js" : "graphics/sss.min.js", show);
 			}
-			Done(f);
+			TestEnv.CloseMainWindow(f);
 			// The copied sss.min.js, run by node on a stand-in page: one tick of data-delay shows slide 2 alone.
 			Process node = Process.Start(new ProcessStartInfo("node", "-e \"var kids = [{ tagName: 'IMG', style: {} }, { tagName: 'FIGURE', style: {} }], at = { 'data-delay': '700' }, tick;"
 				+ " var box = { children: kids, getAttribute: n => at[n], setAttribute: (n, v) => at[n] = v, addEventListener: () => 0 };"
@@ -115,7 +100,7 @@ namespace PageGen.Tests
 		{
 			TestEnv.FreshConfig();
 			string dir = TestEnv.TempDir(), url;
-			Done(Regenerated(dir, 0));
+			TestEnv.CloseMainWindow(Regenerated(dir, 0));
 			Process php = Serve(dir, out url);
 			try
 			{
@@ -143,7 +128,7 @@ namespace PageGen.Tests
 		{
 			TestEnv.FreshConfig();
 			string dir = TestEnv.TempDir(), url;
-			Done(Regenerated(dir, 0));
+			TestEnv.CloseMainWindow(Regenerated(dir, 0));
 			Process php = Serve(dir, out url);
 			try
 			{

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
@@ -55,14 +54,7 @@ namespace PageGen.Tests
             public int port;
             public Server(string dir)
             {
-                TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-                l.Start(); port = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop();
-                php = Process.Start(new ProcessStartInfo("php", "-S 127.0.0.1:" + port + " graphics/router.php")
-                    { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true });
-                for (int i = 0; i < 50; i++)
-                {
-                    try { new TcpClient("127.0.0.1", port).Close(); return; } catch (SocketException) { System.Threading.Thread.Sleep(100); }
-                }
+                php = TestEnv.StartServer("php", "-S 127.0.0.1:{0} graphics/router.php", dir, out port);
             }
             // status and body; form != null posts it
             public string Req(string path, string user, string form = null)
