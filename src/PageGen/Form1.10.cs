@@ -41,6 +41,7 @@ namespace PageGen
                 switched_albums_while_publishing = true;
             store_current_caption();
             default_switch_albums_settings();
+            map_string = "";
             target = dir;
             textBox_selectedFolder.Text = dir;
             textBox_selectedFolder.Update();
@@ -64,10 +65,14 @@ namespace PageGen
 
             if (File.Exists(dir + "\\" + "PPG_settings.txt"))
                 retrieve_settings(dir + "\\" + "PPG_settings.txt", false);
+            else
+                set_audio_control_visibility();
 
             GroupStats.total_images = scan_images(new List<FileInfo>(new DirectoryInfo(dir).GetFiles()), true);
-            // A folder with no pictures but a video list is a video-only album.
+            // A folder with no pictures but a video list is a video-only album: no picture is shown.
             videos_only = GroupStats.total_images == 0 && videos_present();
+            if (videos_only)
+                done_no_files(false);
             initialize_panel(videos_only);
             if (GroupStats.total_images == 0 || !infrastructure_all_exists() || check_for_new_files(dir))
                 return false;
@@ -516,10 +521,13 @@ namespace PageGen
         {
             CultureInfo inv = CultureInfo.InvariantCulture;
             int mat = border_size_pad;
-            string[] border_styles = { "none", "solid", "double", "groove", "ridge", "inset", "outset" };
+            string[] border_styles = { "none", "solid", "dotted", "groove", "ridge", "double", "outset" };
             string css = "<style>\n.page { max-width:" + site_width + "px; margin:0 auto; text-align:center; }\n"
                 + ".cell { display:inline-block; position:relative; vertical-align:middle; margin:" + numericUpDown_CellPadding.Value + "px; }\n"
-                + ".word_wrap { overflow-wrap:anywhere; }\n";
+                + ".word_wrap { overflow-wrap:anywhere; }\n"
+                + ".thumbtack { position:absolute; left:0; right:0; top:-20px; z-index:2; }\n"
+                + ".tooltip { position:relative; display:inline-block; }\n.tooltiptext { visibility:hidden; position:absolute; bottom:100%; left:0; z-index:3; text-align:left; color:#fff; background:rgba(0,0,0,0.8); padding:4px; }\n"
+                + ".tooltip:hover .tooltiptext { visibility:visible; }\n";
             double step = comboBoxRotation.SelectedIndex * 0.5;
             for (int k = 1; k <= divs; k++)
                 css += ".rotate_right" + k + " { transform:rotate(" + (step * k).ToString(inv) + "deg); }\n.rotate_left" + k + " { transform:rotate(-" + (step * k).ToString(inv) + "deg); }\n";
@@ -529,9 +537,10 @@ namespace PageGen
                 + css_rgba(get_color(comboBoxBorderColor, comboBoxBorderColor.SelectedIndex), 1) + "; }\n";
             if (checkBoxRaised.Checked)
                 css += ".cell { box-shadow:8px 8px 12px rgba(0,0,0,0.6); }\n";
-            // Orientations 2 and 3 lay the caption over the picture, at its foot or its top.
+            // Orientations 2 and 3 lay the caption over the picture, at its foot (above the mat's
+            // deeper bottom) or its top.
             if (comboBoxCaptionOrientation.SelectedIndex >= 2)
-                css += ".caption { position:absolute; left:0; right:0; z-index:1; " + ((comboBoxCaptionOrientation.SelectedIndex == 2) ? "bottom:" : "top:") + (mat + border_size + 5) + "px; }\n";
+                css += ".caption { position:absolute; left:0; right:0; z-index:1; " + ((comboBoxCaptionOrientation.SelectedIndex == 2) ? "bottom:" + (mat * 3 + border_size + 5) : "top:" + (mat + border_size + 5)) + "px; }\n";
             return css + background_css() + "</style>\n";
         }
 
@@ -699,14 +708,21 @@ namespace PageGen
         }
 
         /// <summary>
-        /// The shared handler of the controls that shape the page's look.
+        /// The shared handler of the controls that shape the page's look: the controls that
+        /// depend on them are shown as set_overall_theme shows them, and the theme is marked
+        /// changed as the other look handlers mark it.
         /// </summary>
         private void look_control_changed(object sender, EventArgs e)
         {
             if (!mask_events)
             {
                 needs_publishing(true, "Look changed");
+                mask_events = true;
+                initialize_control_visibility();
+                mask_events = false;
                 reload_index_file_with_new_settings(false, true, false, true, false, checkBoxSlideshow.Checked && browser_slideshow_displayed);
+                if (!(comboBoxTheme.Text.Contains("*") || comboBoxTheme.Text.Contains("---")))
+                    comboBoxTheme.Text += "*";      // uncorroborated change
             }
         }
     }

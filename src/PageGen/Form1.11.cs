@@ -32,7 +32,8 @@ namespace PageGen
 
         /// <summary>
         /// Inside &lt;head&gt;: ppg.js and the comment colour, the private robots meta, and the
-        /// lightbox (1) or PhotoSwipe (2) includes. Videos-only pages get no lightbox.
+        /// lightbox (1) or PhotoSwipe (2) includes. Videos-only pages get no lightbox, nor does
+        /// the video blog PhotoSwipe (create_graphics_dir_if_needed copies it for neither).
         /// </summary>
         private string page_head_extras()
         {
@@ -45,7 +46,7 @@ namespace PageGen
                 s += "<meta name=\"robots\" content=\"noindex, nofollow\">\n";
             if (Settings.LightBox == 1 && !videos_only)
                 s += "<link rel=\"stylesheet\" href=\"graphics/lightbox.css\">\n<script src=\"graphics/lightbox-plus-jquery.min.js\"></script>\n";
-            if (Settings.LightBox == 2 && !videos_only)
+            if (Settings.LightBox == 2 && !videos_only && !comboBoxMode.Text.Contains("Video"))
                 s += "<link rel=\"stylesheet\" href=\"graphics/dist/photoswipe.css\">\n<link rel=\"stylesheet\" href=\"graphics/dist/default-skin/default-skin.css\">\n"
                     + "<script src=\"graphics/dist/photoswipe.min.js\"></script>\n<script src=\"graphics/dist/photoswipe-ui-default.min.js\"></script>\n"
                     + "<script src=\"graphics/dist/photoswipe_initialize.js\"></script>\n";
@@ -82,42 +83,41 @@ namespace PageGen
 
         /// <summary>
         /// Inside picture j's cell after its caption: placemark, download, thumbtack, likes and
-        /// comments, the last two in ExpandVideoIDs's markup keyed by the file name.
+        /// comments, the last two in ExpandVideoIDs's markup keyed by the file name: escaped for
+        /// the HTML attributes (id) and for PHP's single-quoted strings (php_id).
         /// </summary>
         private string picture_cell_extras(int j)
         {
             string s = "";
-            string id = Path.GetFileName(ImageList[j].Filename);
+            string name = Path.GetFileName(ImageList[j].Filename);
+            string id = WebUtility.HtmlEncode(name), php_id = name.Replace("\\", "\\\\").Replace("'", "\\'");
             if (checkBoxPlacemark.Checked && ImageList[j].gps_present)
                 s += "\n<a href=\"https://www.google.com/maps?q=" + Convert.ToString(ImageList[j].gps_lat, CultureInfo.InvariantCulture) + "," + Convert.ToString(ImageList[j].gps_long, CultureInfo.InvariantCulture)
                     + "&z=15\" target=\"_blank\"><img src=\"graphics/map.png\" width=\"20\" title=\"map\"></a>";
             if (checkBoxDownload.Checked)
-                s += "\n<a href=\"" + Uri.EscapeDataString(id) + "\" download><img src=\"graphics/download.png\" width=\"20\" title=\"download\"></a>";
+                s += "\n<a href=\"" + Uri.EscapeDataString(name) + "\" download><img src=\"graphics/download.png\" width=\"20\" title=\"download\"></a>";
             if (checkBoxThumbtacks.Checked)
                 s += determine_thumbtack_str(comboBoxThumbtackSelect.SelectedIndex, tack_rand);
             if (checkBoxLikes.Checked)
-                s += "\n<div id=\"gemfield" + id + "\" style=\"z-index:10000\"><?php echo get_like_gems('" + id + "'); ?> </div>"
+                s += "\n<div id=\"gemfield" + id + "\" style=\"z-index:10000\"><?php echo get_like_gems('" + php_id + "'); ?> </div>"
                     + "\n<div class=\"click-trigger\" data-click-id=\"" + id + "\"><div class=\"tooltip\">"
-                    + "<img id=\"" + id + "i\" src = \"<?php echo get_like_color('" + id + "', $user_ip, $user_name); ?>\" "
+                    + "<img id=\"" + id + "i\" src = \"<?php echo get_like_color('" + php_id + "', $user_ip, $user_name); ?>\" "
                     + "onerror=\"this.src='graphics/heart.png'; \" class=\"heart_color\" width=\"20\" onclick=\"isuserloggedin('check')\"> "
                     + "<span class=\"tooltiptext\" style=\"width:140px\"><font color=yellow>Like it</font>: click<br><font color=yellow>Love it</font>: '1'+click<br>"
                     + "<font color=yellow>Funny</font>: '2'+click<br><font color=yellow>WTF</font>: '3'+click<br><font color=yellow>Champion</font>: '4'+click<br>"
                     + "<font color=yellow>Sad</font>: '5'+click</span></div></div>"
-                    + "\n<div id = \"" + id + "c\" class=\"click-count\"><?php echo get_like_count('" + id + "'); ?> </div>\n";
-            if (checkBoxComments.Checked)
+                    + "\n<div id = \"" + id + "c\" class=\"click-count\"><?php echo get_like_count('" + php_id + "'); ?> </div>\n";
+            // Comment types 0 and 2 show the comments, as ExpandVideoIDs does for videos.
+            if (checkBoxComments.Checked && (comboBoxCommentType.SelectedIndex == 0 || comboBoxCommentType.SelectedIndex == 2))
             {
-                string file = "graphics/comments/" + id + ".txt";
-                string post = "<div class=\"ccolor\" align=\"left\" id=\"" + id + "\"><?php if (file_exists('" + file + "')) display_commentfile(\"" + file + "\",true,''); ?></div>";
+                string file = "graphics/comments/" + php_id + ".txt";
+                string post = "<div class=\"ccolor\" align=\"left\" id=\"" + id + "\"><?php if (file_exists('" + file + "')) display_commentfile('" + file + "',true,''); ?></div>";
                 // Input width follows the thumbnail width as the video form's follows the player's.
                 if (!checkBoxDisableCommentPosting.Checked)
                     post = "<hr><form action=\"graphics/comment.php\" method=\"POST\" name=\"" + id + "\" onsubmit=\"return submitComment(this);\"> "
                         + "<input class=\"comment\" type=\"text\" size=" + (int)(Settings.DefaultThumbnailHeight * thumbnail_scale_factor * ImageList[j].aspect_ratio / 12)
                         + " name=\"commentContent\" placeholder=\"comment...\" onclick=\"isuserloggedin('check')\">\n"
                         + "<input class=\"comment_btn\" type=\"submit\" name=\"" + id + "\" value=\"post\"></br> " + post + "</form>";
-                // Type 1 ("Link") hides the comments behind the comment icon.
-                if (comboBoxCommentType.SelectedIndex == 1)
-                    post = "<img src=\"graphics/comment_small.png\" width=\"20\" title=\"comments\" onclick=\"var d = document.getElementById('" + id + "k'); d.style.display = (d.style.display == 'none') ? 'block' : 'none';\">"
-                        + "<div id=\"" + id + "k\" style=\"display:none\">" + post + "</div>";
                 s += "\n" + post;
             }
             return s;

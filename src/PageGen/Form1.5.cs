@@ -830,7 +830,10 @@ namespace PageGen
                 {
                     if (s.SubItem.Text != "?")
                     {
-                        open_new_project(s.Item.SubItems[5].Text);
+                        if (s.Item.SubItems[6].Text == "N")
+                            System.Windows.Forms.MessageBox.Show(string.Format("{0}" + "\n\n" + "Directory not found" + "\n", s.Item.SubItems[5].Text), "ERROR...");
+                        else
+                            open_new_project(s.Item.SubItems[5].Text);
                     }
                 }
             }

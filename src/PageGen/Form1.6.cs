@@ -517,7 +517,7 @@ namespace PageGen
 
 		  // A returned URL is kept only when the active tab's link text contains that tab's marker
 		  // string and the URL is non-empty.
-		  if (publish_which_tab == 1 && neocities_link.Contains("/gd/")) {
+		  if (publish_which_tab == 1 && google_link.Contains("/gd/")) {
 				if (publish.published_website_url != null && publish.published_website_url != "") {
 					published_website_url = publish.published_website_url;
 					update_published_website_link();
@@ -532,7 +532,7 @@ namespace PageGen
 					published_website_url = publish.published_website_url;
 					update_published_website_link();
 				}
-		  } else if (publish_which_tab == 4 && neocities_link.Contains("/od/")) {
+		  } else if (publish_which_tab == 4 && onedrive_link.Contains("/od/")) {
 				if (publish.published_website_url != null && publish.published_website_url != "") {
 					published_website_url = publish.published_website_url;
 					update_published_website_link();

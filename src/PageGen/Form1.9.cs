@@ -234,6 +234,7 @@ namespace PageGen
                         comboBoxVideos.Text = File.ReadAllText(video_list_file);
                         textBoxVideos.Text = comboBoxVideos.Text;
                     }
+                    update_video_count(false);
                 }
                 thumbnail_zoom(scale_change.normal);
                 initialize_control_visibility();
@@ -303,9 +304,9 @@ namespace PageGen
             bool done_called = false;
 
             /// <summary>
-            /// The close path (close button and FormClosed): saves the settings and window places,
-            /// closes the preview, overlay and album log windows, then the main window. A second
-            /// call does nothing.
+            /// The close path (close button and FormClosed): saves the settings, closes the
+            /// preview, overlay and album log windows, saves the window places (as those windows
+            /// left them), then closes the main window. A second call does nothing.
             /// </summary>
             private void done()
             {
@@ -313,12 +314,12 @@ namespace PageGen
                     return;
                 done_called = true;
                 SaveSettings();
-                save_window_params();
                 browser_close();
                 if (overlayopen)
                     overlay_form.Close();
                 if (albumlogopen)
                     albumlogform.Close();
+                save_window_params();
                 Close();
             }
 

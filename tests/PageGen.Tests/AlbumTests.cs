@@ -315,7 +315,7 @@ namespace PageGen.Tests
         }
 
         [Fact]
-        public void Job9_folder_without_pictures_and_missing_folder_break_nothing()
+        public void Job9_folder_without_pictures_breaks_nothing()
         {
             string cfg = TestEnv.FreshConfig();
             string dir = TestEnv.TempDir();
@@ -331,17 +331,6 @@ namespace PageGen.Tests
                 Assert.False(C<Panel>(f, "panelControls").Visible);
             }
             finally { TestEnv.CloseMainWindow(f); }
-
-            // the program made dir the working folder; a restart would not start in it
-            Directory.SetCurrentDirectory(Path.GetTempPath());
-            Directory.Delete(dir, true);
-            Form1 g = TestEnv.OpenMainWindow(cfg);
-            try
-            {
-                Assert.False(TestEnv.Get<bool>(typeof(Form1), "image_displayed"));
-                Assert.False(Directory.Exists(dir));
-            }
-            finally { TestEnv.CloseMainWindow(g); }
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
@@ -37,6 +38,10 @@ namespace PageGen.Tests
         public void About_box_opens_and_shows_version_and_build_date()
         {
             TestEnv.FreshConfig();
+            // the link is given a program to open (no browser here): it leaves opened.txt
+            string bin = TestEnv.TempDir(), link = Path.Combine(bin, "link"), opened = Path.Combine(bin, "opened.txt");
+            File.WriteAllText(link, "#!/bin/sh\necho link > " + opened + "\n");
+            Process.Start("chmod", "+x " + link).WaitForExit();
             Form1 form = new Form1();
             string version = null, date = null;
             EventHandler idle = (sender, e) =>
@@ -46,6 +51,8 @@ namespace PageGen.Tests
                 {
                     version = about.labelVersion.Text;
                     date = about.labelBuildDate.Text;
+                    about.linkLabel1.Text = link;
+                    TestEnv.Call(about.linkLabel1, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(about.linkLabel1.Links[0]));
                     about.Close();
                 }
             };
@@ -54,6 +61,8 @@ namespace PageGen.Tests
             finally { Application.Idle -= idle; form.Dispose(); }
             Assert.Equal("7.3", version);
             Assert.Equal(File.GetLastWriteTime(typeof(Form1).Assembly.Location).ToString(), date);
+            for (int i = 0; i < 100 && !File.Exists(opened); i++) System.Threading.Thread.Sleep(50);
+            Assert.True(File.Exists(opened));
         }
     }
 }

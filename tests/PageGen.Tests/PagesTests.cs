@@ -46,6 +46,14 @@ namespace PageGen.Tests
                 Assert.Equal(new object[] { "Point A", "Point B" }, new object[] { center.Items[2], center.Items[3] });
                 center.SelectedIndex = 3;
                 Assert.Contains("center=11.75,21.5&", page(dir));
+                // another album's map is not carried back when this one is opened again and changed
+                string other = TestEnv.TempDir();
+                TestEnv.Jpeg(Path.Combine(other, "c.jpg"), 30.5, 40.5);
+                drop(f, DataFormats.FileDrop, new[] { other });
+                drop(f, DataFormats.FileDrop, new[] { dir });
+                C<CheckBox>(f, "checkBoxDownload").Checked = true;
+                Assert.Contains("&markers=|label:A|10.5,20.25", page(dir));
+                Assert.DoesNotContain("30.5,40.5", page(dir));
             }
             finally { TestEnv.CloseMainWindow(f); }
         }
@@ -65,6 +73,7 @@ namespace PageGen.Tests
                 Assert.Contains("<a href=\"https://www.google.com/maps?q=10.5,20.25&z=15\" target=\"_blank\"><img src=\"graphics/map.png\"", p);
                 Assert.Contains("<a href=\"b.jpg\" download><img src=\"graphics/download.png\"", p);
                 Assert.Equal(new[] { 2, 2, 2 }, new[] { count(p, "graphics/map.png"), count(p, "graphics/download.png"), count(p, "class=\"thumbtack\"") });
+                Assert.Contains(".thumbtack { position:absolute;", p);
                 foreach (string b in boxes) C<CheckBox>(f, b).Checked = false;
                 p = page(dir);
                 Assert.Equal(new[] { 0, 0, 0 }, new[] { count(p, "graphics/map.png"), count(p, "graphics/download.png"), count(p, "class=\"thumbtack\"") });
@@ -115,6 +124,15 @@ namespace PageGen.Tests
                 TestEnv.Set(typeof(Form1), "videos_only", false);
                 drop(f, DataFormats.FileDrop, new[] { dir });   // opened again: still video-only
                 Assert.Equal("Drag more Youtube videos here...", C<Label>(f, "label7").Text);
+                TestEnv.CloseMainWindow(f);
+                f = TestEnv.OpenMainWindow(cfg);   // the next start opens it with its videos counted
+                Assert.Equal("2 videos", C<Label>(f, "labelVideoCount").Text);
+                string photos = TestEnv.TempDir();
+                TestEnv.Jpeg(Path.Combine(photos, "a.jpg"));
+                drop(f, DataFormats.FileDrop, new[] { photos });
+                drop(f, DataFormats.FileDrop, new[] { dir });   // the photo album's picture goes
+                Assert.Null(C<PictureBox>(f, "pictureBox1").Image);
+                Assert.Equal("", C<Label>(f, "labelExif").Text);
             }
             finally { TestEnv.CloseMainWindow(f); }
         }
@@ -186,8 +204,12 @@ namespace PageGen.Tests
                     Assert.Contains("<div class=\"click-trigger\" data-click-id=\"" + id + "\">", p);
                     Assert.Contains("<?php echo get_like_count('" + id + "'); ?>", p);
                     Assert.Contains("<form action=\"graphics/comment.php\" method=\"POST\" name=\"" + id + "\"", p);
-                    Assert.Contains("display_commentfile(\"graphics/comments/" + id + ".txt\",true,'')", p);
+                    Assert.Contains("display_commentfile('graphics/comments/" + id + ".txt',true,'')", p);
                 }
+                Assert.Contains(".tooltip:hover .tooltiptext { visibility:visible; }", p);
+                // type 1: the pictures show no comments, as the videos (ExpandVideoIDs)
+                C<ComboBox>(f, "comboBoxCommentType").SelectedIndex = 1;
+                Assert.DoesNotContain("display_commentfile", page(dir));
             }
             finally { TestEnv.CloseMainWindow(f); }
         }
@@ -215,6 +237,40 @@ namespace PageGen.Tests
                 Assert.Contains("<a class=\"back_button\" href=\"../index.html\">", p);
                 Assert.Contains("<audio autoplay loop><source src=\"graphics/background.mp3\"", p);
                 Assert.Contains("<form class=\"subscribe\" action=\"graphics/notifier.php\" method=\"POST\"><input type=\"email\" name=\"email\"", p);
+                // an album without its own settings or music: no Audio box
+                string other = TestEnv.TempDir();
+                TestEnv.Jpeg(Path.Combine(other, "b.jpg"));
+                drop(f, DataFormats.FileDrop, new[] { other });
+                Assert.False(C<CheckBox>(f, "checkBoxAudio").Visible || C<CheckBox>(f, "checkBoxAudio").Checked);
+            }
+            finally { TestEnv.CloseMainWindow(f); }
+        }
+
+        [Fact]
+        public void Look_controls_show_what_depends_on_them_mark_the_theme_and_write_border_and_caption_place()
+        {
+            string cfg = TestEnv.FreshConfig(), dir = TestEnv.TempDir();
+            Form1 f = album(cfg, dir, "a.jpg");
+            try
+            {
+                TestEnv.Call(f, "buttonThemeConfig_Click", f, EventArgs.Empty);
+                ComboBox background = C<ComboBox>(f, "comboBoxBackground"), border = C<ComboBox>(f, "comboBoxBorder");
+                background.SelectedIndex = background.Items.IndexOf("Paper");
+                Assert.False(C<ComboBox>(f, "comboBoxBackgroundColor").Enabled);
+                background.SelectedIndex = background.Items.IndexOf("Water - anim");
+                Assert.True(C<ComboBox>(f, "comboBoxBackgroundColor").Enabled);
+                Assert.True(C<TrackBar>(f, "trackBarBackgroundGradient").Visible);
+                Assert.Equal("Default*", C<ComboBox>(f, "comboBoxTheme").Text);
+
+                C<CheckBox>(f, "checkBoxRazzleDazzle").Checked = true;
+                C<ComboBox>(f, "comboBoxCaptionOrientation").SelectedIndex = 2;
+                border.SelectedIndex = border.Items.IndexOf("Dotted");
+                Assert.Contains("px dotted ", page(dir));
+                border.SelectedIndex = border.Items.IndexOf("Double");
+                Assert.Contains("px double ", page(dir));
+                // over the picture at its foot: above the polaroid's mat, three times deeper there
+                int mat = TestEnv.Get<int>(typeof(Form1), "border_size_pad"), size = TestEnv.Get<int>(typeof(Form1), "border_size");
+                Assert.Contains(".caption { position:absolute; left:0; right:0; z-index:1; bottom:" + (mat * 3 + size + 5) + "px; }", page(dir));
             }
             finally { TestEnv.CloseMainWindow(f); }
         }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -27,6 +28,8 @@ namespace PageGen.Tests
             C<ComboBox>(f, "comboBoxVideos").Text = "abc12, 400 x 250";
             TestEnv.Set(typeof(Form1), "thumbnail_scale_factor", 0.7);
             f.Location = new Point(123, 45);
+            TestEnv.Call(f, "buttonAlbumLog_Click", null, EventArgs.Empty);
+            C<AlbumLog>(f, "albumlogform").Height = 500;   // the log is still open at Close
             TestEnv.Call(f, "done");
             TestEnv.Call(f, "done");
 
@@ -37,6 +40,7 @@ namespace PageGen.Tests
             Assert.True(C<CheckBox>(g, "checkBoxSlideshow").Checked);
             Assert.Equal(0.7, TestEnv.Get<double>(typeof(Form1), "thumbnail_scale_factor"), 3);
             Assert.Equal(new Point(123, 45), g.Location);
+            Assert.Equal(500, TestEnv.Get<int>(g, "history_form_height"));
             Assert.Equal("", C<TextBox>(g, "textBoxTitle").Text);   // the title is the album's
             TestEnv.Call(g, "retrieve_settings", album + "\\PPG_settings.txt", false);
             Assert.Equal("Trip", C<TextBox>(g, "textBoxTitle").Text);
@@ -72,6 +76,7 @@ namespace PageGen.Tests
             TestEnv.Call(f, "update_album_log", a1);
             TestEnv.Call(f, "update_album_log", a2);
 
+            Directory.Delete(a1);
             Form1 g = new Form1();
             TestEnv.Call(g, "buttonAlbumLog_Click", null, EventArgs.Empty);
             ListView lv = C<AlbumLog>(g, "albumlogform").listView1;
@@ -82,6 +87,20 @@ namespace PageGen.Tests
             Rectangle cell = lv.Items[0].SubItems[5].Bounds;
             TestEnv.Call(g, "listView1_MouseMove", lv, new MouseEventArgs(MouseButtons.None, 0, cell.X + 2, cell.Y + 2, 0));
             Assert.Equal(Cursors.Hand, lv.Cursor);
+
+            // the deleted album's name: the same answer as its folder, and nothing opened
+            string said = null, target = TestEnv.Get<string>(typeof(Form1), "target");
+            EventHandler idle = (s, e) =>
+            {
+                foreach (Form box in new List<Form>(Application.OpenForms.Cast<Form>()))
+                    if (box.Text == "ERROR...") { said = box.Text; box.Close(); }
+            };
+            Application.Idle += idle;
+            cell = lv.Items[1].SubItems[1].Bounds;
+            try { TestEnv.Call(g, "listView1_MouseUp", lv, new MouseEventArgs(MouseButtons.Left, 1, cell.X + 2, cell.Y + 2, 0)); }
+            finally { Application.Idle -= idle; }
+            Assert.Equal("ERROR...", said);
+            Assert.Equal(target, TestEnv.Get<string>(typeof(Form1), "target"));
             C<AlbumLog>(g, "albumlogform").Close();
         }
 

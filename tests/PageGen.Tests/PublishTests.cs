@@ -60,7 +60,7 @@ namespace PageGen.Tests
                 p.textBoxPassword.Text = password;
                 p.textBoxWebAddress.Text = "http://example.test/";
                 p.comboBoxFTPDirectory.Text = "albums";
-                p.textBoxLinkToShareBitBalloon.Text = link;
+                (tab == 1 ? p.textBoxLinkToShare : p.textBoxLinkToShareBitBalloon).Text = link;
                 p.tabControl1.SelectedIndex = tab;
                 p.buttonPublish.PerformClick();
             });
@@ -146,7 +146,7 @@ namespace PageGen.Tests
         }
 
         [Fact]
-        public void Job3_netlify_tab_takes_the_pasted_link_as_the_published_address()
+        public void Job3_netlify_and_google_drive_tabs_take_the_pasted_link_as_the_published_address()
         {
             string config = TestEnv.FreshConfig(), album;
             Form1 f = Open(config, out album);
@@ -156,6 +156,10 @@ namespace PageGen.Tests
                 Press(p, 1, "", 2, "https://trip.netlify.app");
                 Assert.Equal("Done!", p.labelStatusPublish.Text);
                 Assert.Equal("https://trip.netlify.app", Url(f));
+                // a second publish in the same window, on the Google Drive tab: kept as the window closes
+                Press(p, 1, "", 1, "https://drive.example/gd/trip");
+                Shut(p);
+                Assert.Equal("https://drive.example/gd/trip", Url(f));
             }
             finally { Close(f, p); }
         }

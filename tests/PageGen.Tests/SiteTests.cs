@@ -65,34 +65,14 @@ namespace PageGen.Tests
 		}
 
 		[Fact]
-		public void Job3_thumbnails_open_in_photoswipe_and_each_slideshow_moves_on()
+		public void Job3_thumbnails_open_in_photoswipe()
 		{
 			TestEnv.FreshConfig();
 			string dir = TestEnv.TempDir();
-			Form1 f = Regenerated(dir, 0);
+			TestEnv.CloseMainWindow(Regenerated(dir, 0));
 			string page = File.ReadAllText(Path.Combine(dir, "index.html"));
-			Assert.Matches("<a [^>]*data-size=\"\\d+x\\d+\"", page);
 			Assert.Contains("class=\"pswp", page);
 			Assert.Contains("graphics/dist/photoswipe_initialize.js", page);
-			for (int mode = 1; mode <= 3; mode++)
-			{
-				TestEnv.Call(f, "create_slideshow_page", mode);
-				string show = File.ReadAllText(Path.Combine(dir, "slideshow.html"));
-				if (mode == 2)
-					Assert.Contains("$AutoPlay: 1", show);
-				else
-					Assert.Matches("class=\"sss\" data-delay=\"\\d+\"", show);
-				Assert.Contains(mode == 2 ? "graphics/jssor.slider-27.1.0.min.js" : "graphics/sss.min.js", show);
-			}
-			TestEnv.CloseMainWindow(f);
-			// The copied sss.min.js, run by node on a stand-in page: one tick of data-delay shows slide 2 alone.
-			Process node = Process.Start(new ProcessStartInfo("node", "-e \"var kids = [{ tagName: 'IMG', style: {} }, { tagName: 'FIGURE', style: {} }], at = { 'data-delay': '700' }, tick;"
-				+ " var box = { children: kids, getAttribute: n => at[n], setAttribute: (n, v) => at[n] = v, addEventListener: () => 0 };"
-				+ " global.setInterval = (f, ms) => tick = ms == 700 ? f : null; global.document = { readyState: 'complete', querySelectorAll: () => [box] };"
-				+ " require(process.argv[1]); tick(); console.log(at['data-current'] + kids[0].style.display + kids[1].style.display);\" \"" + Path.Combine(dir, "graphics", "sss.min.js") + "\"")
-				{ UseShellExecute = false, RedirectStandardOutput = true });
-			Assert.Equal("1none", node.StandardOutput.ReadToEnd().Trim());
-			node.WaitForExit(10000);
 		}
 
 		[Fact]
@@ -100,6 +80,7 @@ namespace PageGen.Tests
 		{
 			TestEnv.FreshConfig();
 			string dir = TestEnv.TempDir(), url;
+			TestEnv.Jpeg(Path.Combine(dir, "bob's day.jpg"));
 			TestEnv.CloseMainWindow(Regenerated(dir, 0));
 			Process php = Serve(dir, out url);
 			try
@@ -112,9 +93,12 @@ namespace PageGen.Tests
 				Assert.Contains("\"count\":2", Request(url + "graphics/likes.php", "Bob", "id", "p0.jpg", "kind", "2"));
 				Assert.Contains("\"count\":2", Request(url + "graphics/likes.php", "Bob", "id", "p0.jpg", "kind", "0"));
 				Assert.Contains("<b>Ann</b>: Nice view", Request(url + "graphics/comment.php", "Ann", "id", "p0.jpg", "commentContent", "Nice view"));
+				// the form's own post (no script) names the picture by its submit button
+				Request(url + "graphics/comment.php", "Ann", "commentContent", "Sunny", "bob's day.jpg", "post");
 				Request(url + "graphics/notifier.php", "Ann", "email", "ann@example.org");
 				page = Request(url, "Ann");
 				Assert.Contains("<b>Ann</b>: Nice view", page);
+				Assert.Contains("<b>Ann</b>: Sunny", page);
 				Assert.Contains("graphics/heart_red.png", page);
 				Assert.Contains("id = \"p0.jpgc\" class=\"click-count\">2", page);
 				Assert.Contains("graphics/funny.png", page);

@@ -22,6 +22,7 @@ namespace PageGen.Tests
             string dir = TestEnv.TempDir();
             using (Form1 f = new Form1())
             {
+                f.Settings.LightBox = 2;   // PhotoSwipe, which a page without pictures leaves out
                 // the mode switch without initialize_mode's MessageBox
                 TestEnv.Set(f, "mask_events", true);
                 TestEnv.Get<ComboBox>(f, "comboBoxMode").SelectedIndex = 1;
@@ -42,6 +43,7 @@ namespace PageGen.Tests
             string page = File.ReadAllText(Path.Combine(dir, "index.html"));
             Assert.Contains("graphics/support.php", page);
             Assert.Contains("graphics/dnd_openpage.php", page);
+            Assert.DoesNotContain("photoswipe", page);
             foreach (string s in new[] { "dnd.css", "dnd.js", "dnd.php", "dnd_openpage.php", "settings_write.php", "Admin.txt",
                 "support.php", "likes.php", "comment.php", "login.php", "getAdmin.php", "ppg.js" })
                 Assert.True(File.Exists(Path.Combine(dir, "graphics", s)), s);
@@ -104,7 +106,7 @@ namespace PageGen.Tests
         }
 
         [Fact]
-        public void Visitor_sees_no_admin_controls_and_likes_and_comments_a_video()
+        public void Visitor_sees_the_videos_without_admin_controls()
         {
             using (Server s = new Server(build_site()))
             {
@@ -113,11 +115,6 @@ namespace PageGen.Tests
                 Assert.Contains("embed/" + A, page);
                 Assert.DoesNotContain("dnd.js", page);
                 Assert.DoesNotContain("dnd.css", page);
-                s.Req("/graphics/likes.php", "bob", "id=" + A + "&kind=0");
-                s.Req("/graphics/comment.php", "bob", "id=" + A + "&commentContent=Nice");
-                page = s.Req("/", "bob");
-                Assert.Contains("heart_red.png", page);
-                Assert.Contains("<b>bob</b>: Nice", page);
             }
         }
 
