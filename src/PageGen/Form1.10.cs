@@ -69,10 +69,15 @@ namespace PageGen
                 set_audio_control_visibility();
 
             GroupStats.total_images = scan_images(new List<FileInfo>(new DirectoryInfo(dir).GetFiles()), true);
-            // A folder with no pictures but a video list is a video-only album: no picture is shown.
+            update_video_count(false);
+            // A folder with no pictures but a video list is a video-only album: no picture or
+            // browsing control is shown.
             videos_only = GroupStats.total_images == 0 && videos_present();
             if (videos_only)
+            {
                 done_no_files(false);
+                buttonForward.Visible = false;
+            }
             initialize_panel(videos_only);
             if (GroupStats.total_images == 0 || !infrastructure_all_exists() || check_for_new_files(dir))
                 return false;

@@ -234,7 +234,6 @@ namespace PageGen
                         comboBoxVideos.Text = File.ReadAllText(video_list_file);
                         textBoxVideos.Text = comboBoxVideos.Text;
                     }
-                    update_video_count(false);
                 }
                 thumbnail_zoom(scale_change.normal);
                 initialize_control_visibility();

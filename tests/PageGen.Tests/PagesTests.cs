@@ -130,9 +130,11 @@ namespace PageGen.Tests
                 string photos = TestEnv.TempDir();
                 TestEnv.Jpeg(Path.Combine(photos, "a.jpg"));
                 drop(f, DataFormats.FileDrop, new[] { photos });
+                Assert.Equal("0 videos", C<Label>(f, "labelVideoCount").Text);
                 drop(f, DataFormats.FileDrop, new[] { dir });   // the photo album's picture goes
                 Assert.Null(C<PictureBox>(f, "pictureBox1").Image);
                 Assert.Equal("", C<Label>(f, "labelExif").Text);
+                Assert.False(C<Button>(f, "buttonForward").Visible);
             }
             finally { TestEnv.CloseMainWindow(f); }
         }
