@@ -268,7 +268,7 @@ namespace PageGen
 
         /// <summary>
         /// The counterpart of done_no_files once an album's pictures are ready: the browsing
-        /// controls, counts and map controls are shown for them.
+        /// controls are shown and enabled, the counts and map controls set for them.
         /// </summary>
         private void done_cleanup()
         {
@@ -277,6 +277,8 @@ namespace PageGen
             labelSubtitle.Visible = false;
             buttonForward.Visible = true;
             buttonBack.Visible = true;
+            buttonForward.Enabled = true;
+            buttonBack.Enabled = true;
             checkBoxExclude.Visible = !vblog_mode;
             buttonClearAll.Visible = !vblog_mode;
             labelExclusionCnt.Visible = !vblog_mode;
@@ -492,8 +494,10 @@ namespace PageGen
                         else
                             link = "<a href=\"medium/" + name + "\">";
                     }
+                    // At the picture's foot: from the cell's top, the mat (polaroids only) and the picture,
+                    // whatever the cell holds under it.
                     if (text != "")
-                        text = "<div class=\"caption\">" + text + "</div>";
+                        text = "<div class=\"caption\"" + ((comboBoxCaptionOrientation.SelectedIndex == 2) ? " style=\"bottom:calc(100% - " + ((rotate.StartsWith("polaroid") ? border_size_pad : 0) + h - 5) + "px)\"" : "") + ">" + text + "</div>";
                     string image = link + "<img src=\"small/" + name + "\" height=\"" + h + "\" alt=\"" + p.Filename + "\"></a>";
                     page.Append("<div class=\"cell " + rotate + "\">" + ((comboBoxCaptionOrientation.SelectedIndex == 0 || href != null) ? text + image : image + text)
                         + picture_cell_extras(j) + "</div>\n");
@@ -530,9 +534,7 @@ namespace PageGen
             string css = "<style>\n.page { max-width:" + site_width + "px; margin:0 auto; text-align:center; }\n"
                 + ".cell { display:inline-block; position:relative; vertical-align:middle; margin:" + numericUpDown_CellPadding.Value + "px; }\n"
                 + ".word_wrap { overflow-wrap:anywhere; }\n"
-                + ".thumbtack { position:absolute; left:0; right:0; top:-20px; z-index:2; }\n"
-                + ".tooltip { position:relative; display:inline-block; }\n.tooltiptext { visibility:hidden; position:absolute; bottom:100%; left:0; z-index:3; text-align:left; color:#fff; background:rgba(0,0,0,0.8); padding:4px; }\n"
-                + ".tooltip:hover .tooltiptext { visibility:visible; }\n";
+                + ".thumbtack { position:absolute; left:0; right:0; top:-20px; z-index:2; }\n";
             double step = comboBoxRotation.SelectedIndex * 0.5;
             for (int k = 1; k <= divs; k++)
                 css += ".rotate_right" + k + " { transform:rotate(" + (step * k).ToString(inv) + "deg); }\n.rotate_left" + k + " { transform:rotate(-" + (step * k).ToString(inv) + "deg); }\n";
@@ -542,10 +544,10 @@ namespace PageGen
                 + css_rgba(get_color(comboBoxBorderColor, comboBoxBorderColor.SelectedIndex), 1) + "; }\n";
             if (checkBoxRaised.Checked)
                 css += ".cell { box-shadow:8px 8px 12px rgba(0,0,0,0.6); }\n";
-            // Orientations 2 and 3 lay the caption over the picture, at its foot (above the mat's
-            // deeper bottom) or its top.
+            // Orientations 2 and 3 lay the caption over the picture, at its foot (each cell's own
+            // measure, create_main_page) or its top.
             if (comboBoxCaptionOrientation.SelectedIndex >= 2)
-                css += ".caption { position:absolute; left:0; right:0; z-index:1; " + ((comboBoxCaptionOrientation.SelectedIndex == 2) ? "bottom:" + (mat * 3 + border_size + 5) : "top:" + (mat + border_size + 5)) + "px; }\n";
+                css += ".caption { position:absolute; left:0; right:0; z-index:1; " + ((comboBoxCaptionOrientation.SelectedIndex == 3) ? "top:" + (mat + border_size + 5) + "px; " : "") + "}\n";
             return css + background_css() + "</style>\n";
         }
 

@@ -42,6 +42,10 @@ namespace PageGen
                 s += "<script src=\"graphics/ppg.js\"></script>\n";
             if (checkBoxComments.Checked)
                 s += "<style>.ccolor { color: " + comboBoxCommentColor.Text + "; }</style>\n";
+            // the like help shows on hovering the heart
+            if (checkBoxLikes.Checked)
+                s += "<style>.tooltip { position:relative; display:inline-block; }\n.tooltiptext { visibility:hidden; position:absolute; bottom:100%; left:0; z-index:3; text-align:left; color:#fff; background:rgba(0,0,0,0.8); padding:4px; }\n"
+                    + ".tooltip:hover .tooltiptext { visibility:visible; }</style>\n";
             if (checkBoxPrivate.Checked)
                 s += "<meta name=\"robots\" content=\"noindex, nofollow\">\n";
             if (Settings.LightBox == 1 && !videos_only)

@@ -32,6 +32,8 @@ namespace PageGen
 				+ page_head_extras()
 				+ "<?php if ($vblog_admin) { ?><link rel=\"stylesheet\" href=\"graphics/dnd.css\"><script src=\"graphics/dnd.js\"></script><?php } ?>\n"
 				+ "</head>\n<body>\n<div align=\"center\">\n"
+				// signs in from the page itself (an empty blog has no heart or comment box), reloaded so the admin gets dnd.js
+				+ "<img class=\"signin\" src=\"graphics/signinicon.png\" width=\"20\" title=\"sign in\" onclick=\"isuserloggedin('check').then(function () { location.reload(); })\">\n"
 				+ "<h1 class=\"vb_edit\" data-field=\"title\"><?php echo htmlspecialchars($vblog['title']); ?></h1>\n"
 				+ "<h2 class=\"vb_edit\" data-field=\"subtitle\"><?php echo htmlspecialchars($vblog['subtitle']); ?></h2>\n"
 				+ "<div id=\"vb_videos\">\n<?php foreach ($vblog['videos'] as $v) { $vid = $v['id']; ?>\n"

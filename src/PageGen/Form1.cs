@@ -347,6 +347,8 @@ namespace PageGen
             if (target != null && target != "" && Directory.Exists(target))
             {
                 image_displayed = try_quick_open(target, false, false);    // false, false
+                // the constructor logged the album before any of it was read
+                update_album_log(target);
                 set_caption_box_visibility();
                 // With border index 0 the border colour and type have no effect, so they are
                 // disabled to match.

@@ -204,6 +204,7 @@ namespace PageGen
             this.tabControl1.SelectedIndex = 0;
             this.tabControl1.Size = new System.Drawing.Size(473, 230);
             this.tabControl1.TabIndex = 5;
+            this.tabControl1.SelectedIndexChanged += new System.EventHandler(this.tabControl1_SelectedIndexChanged);
             // 
             // tabPage1
             // 
@@ -573,6 +574,12 @@ namespace PageGen
             textBoxGDFilePath.Text = google_path;
             textBoxODAccount.Text = onedrive_link;
             textBoxODPath.Text = onedrive_path;
+        }
+
+        // the "To ..." line names the selected tab, as Form1 sets it when the window opens
+        private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            labelSubTitle.Text = "To " + tabControl1.SelectedTab.Text;
         }
 
         private void buttonPublish_Click(object sender, EventArgs e)

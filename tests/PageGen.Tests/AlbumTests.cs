@@ -329,6 +329,13 @@ namespace PageGen.Tests
                 Assert.Contains("No images Found", prompt);
                 Assert.False(File.Exists(Path.Combine(dir, "index.html")));
                 Assert.False(C<Panel>(f, "panelControls").Visible);
+                // an album already made, opened next: its arrow buttons browse
+                string made = album();
+                drop(f, made);
+                drop(f, dir);
+                drop(f, made);
+                C<Button>(f, "buttonForward").PerformClick();
+                Assert.Equal(1, current());
             }
             finally { TestEnv.CloseMainWindow(f); }
         }

@@ -265,14 +265,18 @@ namespace PageGen.Tests
                 Assert.Equal("Default*", C<ComboBox>(f, "comboBoxTheme").Text);
 
                 C<CheckBox>(f, "checkBoxRazzleDazzle").Checked = true;
+                C<ComboBox>(f, "comboBoxCaptionType2").SelectedIndex = 1;   // the file name
+                C<CheckBox>(f, "checkBoxCaptionEnable").Checked = true;
+                foreach (string box in new[] { "checkBoxLikes", "checkBoxDownload", "checkBoxComments" })
+                    C<CheckBox>(f, box).Checked = true;
                 C<ComboBox>(f, "comboBoxCaptionOrientation").SelectedIndex = 2;
                 border.SelectedIndex = border.Items.IndexOf("Dotted");
                 Assert.Contains("px dotted ", page(dir));
                 border.SelectedIndex = border.Items.IndexOf("Double");
                 Assert.Contains("px double ", page(dir));
-                // over the picture at its foot: above the polaroid's mat, three times deeper there
-                int mat = TestEnv.Get<int>(typeof(Form1), "border_size_pad"), size = TestEnv.Get<int>(typeof(Form1), "border_size");
-                Assert.Contains(".caption { position:absolute; left:0; right:0; z-index:1; bottom:" + (mat * 3 + size + 5) + "px; }", page(dir));
+                // over the picture at its foot (100 high, under the polaroid's top mat), whatever the cell holds under it
+                int mat = TestEnv.Get<int>(typeof(Form1), "border_size_pad");
+                Assert.Contains("<div class=\"caption\" style=\"bottom:calc(100% - " + (mat + 100 - 5) + "px)\">", page(dir));
             }
             finally { TestEnv.CloseMainWindow(f); }
         }

@@ -113,6 +113,15 @@ namespace PageGen.Tests
                 Assert.Equal(port.ToString(), p.textBoxPort.Text);
                 Assert.Equal("http://example.test/", p.textBoxWebAddress.Text);
                 Assert.Equal("albums", p.comboBoxFTPDirectory.Text);
+
+                // a restart: the log keeps the album's date, count and link
+                Close(f, p);
+                p = null;
+                typeof(Form1).TypeInitializer.Invoke(null, null);
+                f = TestEnv.OpenMainWindow(config);
+                entry = TestEnv.Get<List<AlbumLogDescriptor>>(f, "AlbumList").Find(a => a.AlbumDirectory == album);
+                Assert.Equal((url, 1), (entry.PublishedURL, entry.images));
+                Assert.Equal(DateTime.Parse(date), DateTime.Parse(entry.LastPublished));
             }
             finally { Close(f, p); ftp.Kill(); }
         }
@@ -155,6 +164,7 @@ namespace PageGen.Tests
             {
                 Press(p, 1, "", 2, "https://trip.netlify.app");
                 Assert.Equal("Done!", p.labelStatusPublish.Text);
+                Assert.Equal("To Netlify", p.labelSubTitle.Text);
                 Assert.Equal("https://trip.netlify.app", Url(f));
                 // a second publish in the same window, on the Google Drive tab: kept as the window closes
                 Press(p, 1, "", 1, "https://drive.example/gd/trip");

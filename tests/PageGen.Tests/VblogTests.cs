@@ -87,6 +87,11 @@ namespace PageGen.Tests
         {
             using (Server s = new Server(build_site()))
             {
+                // the empty blog signs its admin in from the page; the like help shows on hover
+                string empty = s.Req("/", "");
+                Assert.Contains("src=\"graphics/signinicon.png\" width=\"20\" title=\"sign in\" onclick=\"isuserloggedin('check').then(function () { location.reload(); })\"", empty);
+                Assert.Contains(".tooltip:hover .tooltiptext { visibility:visible; }", empty);
+                Assert.DoesNotContain("dnd.js", empty);
                 Assert.StartsWith("200", s.Req("/graphics/dnd.php", "ann", "link=" + Uri.EscapeDataString("https://www.youtube.com/watch?v=" + A + "&t=5")));
                 Assert.StartsWith("200", s.Req("/graphics/dnd.php", "ann", "link=" + Uri.EscapeDataString("https://youtu.be/" + B)));
                 string page = s.Req("/", "ann");
