@@ -18,8 +18,8 @@ namespace PageGen
 
             /// <summary>
             /// Writes one value per line, in the order retrieve_settings reads them. The global file
-            /// (main) starts with the last album folder; the album's file ends with its own texts and
-            /// publish data. The video list goes to video_list_file beside it.
+            /// (main) starts with the last album folder and ends with that album's publish data; the
+            /// album's file ends with its own texts and publish data. The video list goes to video_list_file beside it.
             /// </summary>
             private void save_settings(string file, bool main)
             {
@@ -107,6 +107,13 @@ namespace PageGen
                             File.WriteAllText(video_list_file, comboBoxVideos.Text);
                         else if (File.Exists(video_list_file))
                             File.Delete(video_list_file);
+                    }
+                    else
+                    {
+                        // The last album's publish data, for its log row when its folder is gone
+                        // at start-up.
+                        writer.WriteLine(published_website_url);
+                        writer.WriteLine(published_website_datetime);
                     }
                     writer.Close();
                 }
@@ -217,6 +224,12 @@ namespace PageGen
                             onedrive_path = reader.ReadLine();
                             bitballoon_link = reader.ReadLine();
                             neocities_link = reader.ReadLine();
+                        }
+                        else
+                        {
+                            string url = reader.ReadLine();
+                            published_website_datetime = DateTime.Parse(reader.ReadLine());
+                            published_website_url = url;
                         }
                     }
                     catch (Exception)

@@ -362,6 +362,7 @@ namespace PageGen
                     comboBoxBorderColor.Enabled = true;
                     comboBoxBorderType.Enabled = true;
                 }
+                linkLabelPublishedWebpage.Visible = (published_website_url != null && published_website_url != "");
             }
             // Event masking ends here, after the last album and its controls are restored, so user
             // changes from now on are handled normally.

@@ -114,14 +114,25 @@ namespace PageGen.Tests
                 Assert.Equal("http://example.test/", p.textBoxWebAddress.Text);
                 Assert.Equal("albums", p.comboBoxFTPDirectory.Text);
 
-                // a restart: the log keeps the album's date, count and link
-                Close(f, p);
-                p = null;
-                typeof(Form1).TypeInitializer.Invoke(null, null);
-                f = TestEnv.OpenMainWindow(config);
-                entry = TestEnv.Get<List<AlbumLogDescriptor>>(f, "AlbumList").Find(a => a.AlbumDirectory == album);
-                Assert.Equal((url, 1), (entry.PublishedURL, entry.images));
-                Assert.Equal(DateTime.Parse(date), DateTime.Parse(entry.LastPublished));
+                // a restart: the log keeps the album's date, count and link, and the link shows;
+                // then its folder moved away (and no ftp_log.txt to recover from): the log still
+                // keeps date and link
+                for (int run = 0; run < 2; run++)
+                {
+                    Close(f, p);
+                    p = null;
+                    if (run == 1)
+                    {
+                        Directory.Move(album, album + "-away");
+                        File.Delete(Path.Combine(config, "PhotoPageGen", "ftp_log.txt"));
+                    }
+                    typeof(Form1).TypeInitializer.Invoke(null, null);
+                    f = TestEnv.OpenMainWindow(config);
+                    entry = TestEnv.Get<List<AlbumLogDescriptor>>(f, "AlbumList").Find(a => a.AlbumDirectory == album);
+                    Assert.Equal((url, 1 - run), (entry.PublishedURL, entry.images));
+                    Assert.Equal(DateTime.Parse(date), DateTime.Parse(entry.LastPublished));
+                    Assert.Equal(run == 0, TestEnv.Get<LinkLabel>(f, "linkLabelPublishedWebpage").Visible);
+                }
             }
             finally { Close(f, p); ftp.Kill(); }
         }
