@@ -83,9 +83,9 @@ namespace PageGen
         public bool gps_present = false;
         public int total_images_with_gps = 0;
         public bool title_page = false;
-        public int size_in_bytes_small = 0;
-        public int size_in_bytes_medium = 0;
-        public int size_in_bytes_originals = 0;
+        public long size_in_bytes_small = 0;
+        public long size_in_bytes_medium = 0;
+        public long size_in_bytes_originals = 0;
     }
 
     public class AlbumLogDescriptor

@@ -437,7 +437,7 @@ namespace PageGen
                 page.Append("<link href=\"https://fonts.googleapis.com/css?family=" + fonts.Replace(' ', '+') + "\" rel=\"stylesheet\">\n");
             page.Append(page_style());
             page.Append("</head>\n<body>\n<div class=\"page\">\n<h1 class=\"title\">" + textBoxTitle.Text + "</h1>\n<h2 class=\"subtitle\">" + textBoxSubTitle.Text
-                + "</h2>\n<div class=\"description\">" + comboBoxDescription.Text.Replace("\r\n", "<br>") + "</div>\n");
+                + "</h2>\n<div class=\"description\">" + comboBoxDescription.Text.Replace("\r\n", "<br>").Replace("\n", "<br>") + "</div>\n");
             page.Append(page_body_top_extras(create_map));
             page.Append("<div class=\"gallery\">\n");
 

@@ -366,20 +366,19 @@ private int is_png( string file_name)
 
 
 /// <summary>
-/// Each length is cast to int and summed in an int, so folders over about 2 GB overflow and give a
-/// wrong or negative total.
+/// The lengths of the folder's files, summed as a long, so folders over 2 GB count right.
 /// </summary>
-private int count_bytes( string dirname)
+private long count_bytes( string dirname)
 {
 	int i;
 	DirectoryInfo di = new DirectoryInfo(dirname);
 	List<FileInfo> directory_files;
 	directory_files = new List<FileInfo>();
 	directory_files.AddRange( di.GetFiles());
-	int bytes = 0;
+	long bytes = 0;
 	for (i=0; i<directory_files.Count; i=i+1)
 	{
-		bytes = bytes + (int) directory_files[i].Length;
+		bytes = bytes + directory_files[i].Length;
 	}
 	return bytes;
 } // end count_bytes
@@ -413,7 +412,7 @@ private int count_imagefiles( string dirname)
 /// Decimal units, one place: 1,500,000 gives "1.5 MB". Exactly 1000 stays "1000 bytes" because the
 /// tests are strictly greater-than.
 /// </summary>
-private string format_bytes( int bytes)
+private string format_bytes( long bytes)
 {
 	if (bytes > 1000000000)
 	{
@@ -542,7 +541,7 @@ protected bool Regenerate( [System.Runtime.InteropServices.MarshalAs(System.Runt
 image_displayed = false;
 // videos_only is only ever cleared here, never set, so a folder that once had images stays in
 // image mode until other code sets it.
-if(count_imagefiles(target)>0)
+if(target!=null && target!="" && System.IO.Directory.Exists(target) && count_imagefiles(target)>0)
 {
 	videos_only=false;
 }

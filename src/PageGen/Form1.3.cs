@@ -36,9 +36,9 @@ namespace PageGen
 			commentdiv2 = commentdiv;
 			commenttextfile = commentdiv;
 			commentpost = commentdiv;
-			// commentdiv is empty at this point, so this only strips '\n'. Lines then split on
-			// '\r' alone, which handles both "\r\n" and bare "\r" input.
-			text = text.Replace("\n", commentdiv); // remove line feeds
+			// Lines end in "\r\n", a bare "\r" or, typed into Mono's text box, a bare "\n"; each
+			// becomes '\r', and lines then split on it.
+			text = text.Replace("\r\n", "\r").Replace("\n", "\r");
 
 			string[] lines = text.Split('\r');
 
@@ -52,7 +52,7 @@ namespace PageGen
 					// own.
 					id = parms[1].Split('x');
 				}
-				if (parms.Length == 2 && id.Length == 2) {
+				if (parms.Length == 2 && id.Length == 2 && int.TryParse(id[0], out _) && int.TryParse(id[1], out _)) {
 					/*
 					 * This is a valid YouTube video url entry so arrange the Html based on the 
 					 * number of videos parsed in the horizontal and vertical.

@@ -611,6 +611,7 @@ namespace PageGen
                     Color color = parse_wm_color(element.color);
                     image.DrawString(text, font1, new SolidBrush(color), text_point);
                 }
+                font1.Dispose();
             }
             else
             {
@@ -619,6 +620,7 @@ namespace PageGen
                 Rectangle rect1 = new Rectangle((int)(text_point.X), (int)(text_point.Y), (int)((double)logo.Width * ((double)element.scale * 1.5 / 100 + 0.25)),
                     (int)((double)logo.Height * ((double)element.scale * 1.5 / 100 + 0.25)));                
                 image.DrawImage(logo, rect1);
+                logo.Dispose();
             }
         }
 
@@ -699,9 +701,8 @@ namespace PageGen
 
 
             DateTime localDate = DateTime.Now;
-            // The date is written in the current culture format, not the standard EXIF date
-            // layout.
-            set_exif_property(image, bmp, Convert.ToString(localDate), 0x132);
+            // The date is written in the standard EXIF date layout.
+            set_exif_property(image, bmp, localDate.ToString("yyyy:MM:dd HH:mm:ss"), 0x132);
 
         }
 
@@ -938,9 +939,10 @@ namespace PageGen
             if (mask_events == false)
             {
                 this.needs_publishing(true, "Site width changed");
-                update_site_width(textBoxSiteWidth.Text);
+                site_width = (int)parse_text_into_number(textBoxSiteWidth.Text, this.Settings.DefaultSiteWidth);
                 if (e.KeyCode == Keys.Return)
                 {
+                    update_site_width(textBoxSiteWidth.Text);
                     e.SuppressKeyPress = true;
                     e.Handled = true;
 

@@ -13,7 +13,7 @@ namespace PageGen
         /// <summary>
         /// Owner-draw handler that also shows a tooltip describing the highlighted mode. The
         /// tooltip appears only while the list is dropped down, tracked by mode_dropdown. The text
-        /// depends on SelectedIndex, not on the item being drawn.
+        /// describes the item being drawn.
         /// </summary>
         private void comboBoxMode_DrawItem(object sender, DrawItemEventArgs e)
         {
@@ -22,8 +22,8 @@ namespace PageGen
             string s = "";
             e.DrawBackground();
             TextRenderer.DrawText(e.Graphics, str, e.Font, e.Bounds, e.ForeColor, TextFormatFlags.Default);
-            if (comboBoxMode.SelectedIndex == 0) s = "Normal photo/video album webpage from a directory of images";
-            if (comboBoxMode.SelectedIndex == 1) s = "Video blog: Adding/deleting videos and changing settings/captions is done interactively \non the published webpage. Videos only. Infinitely extensible.";
+            if (e.Index == 0) s = "Normal photo/video album webpage from a directory of images";
+            if (e.Index == 1) s = "Video blog: Adding/deleting videos and changing settings/captions is done interactively \non the published webpage. Videos only. Infinitely extensible.";
 
             if (mode_dropdown == true)
             {
@@ -780,6 +780,7 @@ namespace PageGen
 
                 System.Drawing.Point loc = new Point(this.Location.X - albumlogform.Width, this.Location.Y);
                 albumlogform.Location = loc;
+                albumlogform.listView1.EndUpdate();
                 albumlogform.Show();
             }
             else

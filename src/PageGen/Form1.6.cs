@@ -417,6 +417,7 @@ namespace PageGen
 		    if (brush != null) {
 		      Rectangle rect = e.Bounds;
 		      e.Graphics.FillRectangle(brush, rect);
+		      brush.Dispose();
 		    } else {
 		      e.DrawBackground();
 		      Color c = e.ForeColor;
@@ -490,8 +491,9 @@ namespace PageGen
 		  }
 
 		  if (publish != null) {
-		    // Attached from this thread after the wait; if the form has not been created yet, no
-		    // close handler is attached.
+		    // Attached from this thread after the wait, once per form; if the form has not been
+		    // created yet, no close handler is attached.
+		    publish.FormClosed -= new FormClosedEventHandler(Form_PublishForm_close);
 		    publish.FormClosed += new FormClosedEventHandler(Form_PublishForm_close);
 		  }
 		  linkLabelPublishedWebpage.Text = "Published webpage";

@@ -78,13 +78,16 @@ namespace PageGen
 
 
             /// <summary>
-            /// Puts the built-in defaults into Settings and shows them in the open dialog. Nothing
+            /// Shows the built-in defaults in the open dialog; Settings keeps its values, so nothing
             /// is applied until Apply or OK is clicked.
             /// </summary>
             private void buttonSettingsDefaults_Click(object sender, EventArgs e)
             {
+            SettingsDescriptor current = Settings;
+            Settings = new SettingsDescriptor();
             set_defaults_if_no_settings();
             settings_form.load_settings(Settings);
+            Settings = current;
             }
 
             private void buttonSettingsApply_Click(object sender, EventArgs e)
@@ -141,6 +144,7 @@ namespace PageGen
                 Settings = settingsd;
                 settings_form.load_settings(settingsd);
                 settings_form.ShowDialog();
+                settings_form.Dispose();
             }
             /// <summary>
             /// apply new settingds

@@ -90,7 +90,7 @@ namespace PageGen
                         writer.WriteLine(textBoxTitle.Text);
                         writer.WriteLine(textBoxSubTitle.Text);
                         // The description may span lines; it is kept on one.
-                        writer.WriteLine(comboBoxDescription.Text.Replace("\r\n", "<br>"));
+                        writer.WriteLine(comboBoxDescription.Text.Replace("\r\n", "<br>").Replace("\n", "<br>"));
                         writer.WriteLine(published_website_url);
                         writer.WriteLine(published_website_datetime);
                         writer.WriteLine(ftp_album_dir);

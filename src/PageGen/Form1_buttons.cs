@@ -101,8 +101,8 @@ namespace PageGen
 		
 		  yid = "";
 
-		  // Only .csv files are read. Every line that contains "youtu" adds one entry to the video
-		  // list.
+		  // Only .csv files are read. Every line that contains "youtu" and a "v=" field adds one
+		  // entry to the video list.
 		  if (fi != null && fi.Exists && Path.GetExtension(fi.Name) == ".csv")
 		  { 
 			  FileStream fs = new FileStream(fi.FullName, FileMode.Open);
@@ -112,6 +112,7 @@ namespace PageGen
 			  if (!sr.EndOfStream)
 			  { while (!sr.EndOfStream) 
 			    { string s = sr.ReadLine(); 
+			      yid = "";
 			      if (s.Contains("youtu"))
 			      { char[] j = new char[1] { ',' };
 				    j1 = s.Split(j);
@@ -132,6 +133,8 @@ namespace PageGen
 				    } 
 				    if (yid.Contains("&"))
 					   yid = yid.Remove(yid.IndexOf('&'));
+				    if (yid == "")
+					   continue;
 
 				    // Each entry is written as "id, 400 x 250", one per line, with no leading
 				    // newline before the first entry. This is the shape count_video_files counts.
@@ -198,9 +201,9 @@ namespace PageGen
 		  
 		  int si=0;
 		  
-		  // Lines are split on '\r' only, so the '\n' of "\r\n" stays at the start of the next
-		  // line. This does not affect the comma and 'x' checks.
-		  string[] sp = video_list.Split('\r');
+		  // Lines are split on '\r' and on '\n' (Mono's text box ends its lines with '\n' alone);
+		  // the empty part between "\r\n" is no video.
+		  string[] sp = video_list.Split('\r', '\n');
 		  if (0 < sp.Length)
 		  { do
 		    { char[] j = new char[1] { ',' };
@@ -209,7 +212,7 @@ namespace PageGen
 			  { char[] j1 = new char[1] { 'x' };
 		            spx = spv[1].Split(j1);
 			  }
-		      if (spv.Length == 2 && spx.Length == 2)
+		      if (spv.Length == 2 && spx.Length == 2 && int.TryParse(spx[0], out _) && int.TryParse(spx[1], out _))
 		              cnt = cnt + 1;
 		      si = si + 1;
 		    } while (si < sp.Length);
@@ -468,10 +471,12 @@ namespace PageGen
 					 }
 
 
-					 // The count goes up only when an image changes from included to excluded.
-					 // Clicking an already excluded image again does not count it twice.
+					 // The count goes up only when an image changes from included to excluded, and
+					 // down when it is included again, so no image is counted twice.
 					 if (!(ImageList[current_picture].excluded) && checkBoxExclude.Checked == true)
 						++GroupStats.exclusions;
+					 else if (ImageList[current_picture].excluded && checkBoxExclude.Checked == false)
+						--GroupStats.exclusions;
 
 					 labelExclusionCnt.Text = (System.Convert.ToString(GroupStats.exclusions));
 					 labelExclusionCnt.Update();
@@ -914,9 +919,8 @@ namespace PageGen
 				            overlay_form.graphic = new Bitmap(Overlay.graphic.filename);
 
 				        overlay_form.checkBoxWatermark.Checked = Overlay.watermark.enable;
-				        // This checks the text box's current text, not Overlay.watermark.text.
-				        // When the box is empty it shows the "Watermark" placeholder.
-				        if (overlay_form.textBoxWatermark.Text == "")
+				        // With no saved watermark text the box shows the "Watermark" placeholder.
+				        if (Overlay.watermark.text == "")
  				             overlay_form.textBoxWatermark.Text = "Watermark";
 				        else
 				             overlay_form.textBoxWatermark.Text = Overlay.watermark.text;

@@ -1102,10 +1102,13 @@ namespace PageGen
                 // The caret goes near the end so the file name, not the folder, shows in the
                 // narrow box.
                 textBoxGraphicsFilename.SelectionStart = textBoxGraphicsFilename.Text.Length - 1;
+                Bitmap previous = graphic;
                 graphic = new Bitmap(dlg.FileName);
+                if (previous != null) previous.Dispose();
                 checkBoxGraphic.Checked = true;
                 checkBoxGraphic_Click(null, null);
             }
+            dlg.Dispose();
         }
 
         private void checkBoxAuthor_Click(object sender, EventArgs e)
@@ -1407,6 +1410,7 @@ namespace PageGen
             Pen pen = new Pen(Color.FromArgb(lightness, lightness, lightness), 1); //used for center lines
             graphics.DrawLine(pen, new Point(pictureBox1.Width / 2, 0), new Point(pictureBox1.Width / 2, pictureBox1.Height));
             graphics.DrawLine(pen, new Point(0, pictureBox1.Height / 2), new Point(pictureBox1.Width, pictureBox1.Height / 2));
+            pen.Dispose();
         }
 
         public void draw_overlays(bool because_of_typing)
@@ -1487,7 +1491,8 @@ namespace PageGen
                 // The angle is the diagonal's slope in degrees, so the text runs from bottom-left
                 // to top-right. Example: 327x250 gives about 37.4°.
                 float theta = (float)(Math.Atan(opposite_side / pictureBox1.Width) * 180.0 / 3.14159265359);
-                SizeF textSize = graphics.MeasureString(textBoxWatermark.Text, new Font("Arial", 15, FontStyle.Bold));                
+                Font font = new Font("Arial", 15, FontStyle.Bold);
+                SizeF textSize = graphics.MeasureString(textBoxWatermark.Text, font);                
                 // The transform order matters. The text is first rotated, then centred on its own
                 // midpoint, and finally moved to the preview centre with Append.
                 graphics.RotateTransform(-theta);
@@ -1498,11 +1503,16 @@ namespace PageGen
                 // Alpha comes from the descriptor, which update_control_settings_into_descriptors
                 // has just copied from the fade slider, range 1..255.
                 Color uneffective_trans_color = Color.FromArgb(Overlay.watermark.alpha, color);
-                graphics.DrawString(textBoxWatermark.Text, new Font("Arial", 15, FontStyle.Bold), new SolidBrush(uneffective_trans_color), rectF1);
+                SolidBrush brush = new SolidBrush(uneffective_trans_color);
+                graphics.DrawString(textBoxWatermark.Text, font, brush, rectF1);
+                brush.Dispose();
+                font.Dispose();
             }
 
-            // The new bitmap replaces the previous image on every redraw.
+            // The new bitmap replaces the previous image on every redraw; the previous one is freed.
+            Image previous = pictureBox1.Image;
             pictureBox1.Image = bmp;
+            if (previous != null) previous.Dispose();
             pictureBox1.Update();                       
             graphics.Dispose();   
         }
@@ -1799,9 +1809,8 @@ namespace PageGen
 
         /// <summary>
         /// This clamps a point into the preview, keeping at least 10 px at the right and bottom
-        /// edges. Example: with a 327x250 box, (400,-5) becomes (317,0). The checks run in order,
-        /// so a later correction replaces an earlier one. A point that is too far right and also
-        /// negative in Y keeps its original X.
+        /// edges. Example: with a 327x250 box, (400,-5) becomes (317,0). Each check keeps the
+        /// corrections made before it.
         /// </summary>
         private Point normalize_position(Point input)
         {
@@ -1810,11 +1819,11 @@ namespace PageGen
             if (input.X > pictureBox1.Width - 10)
                 output = new Point(pictureBox1.Width - 10, input.Y);
             if (input.Y > pictureBox1.Height - 10)
-                output = new Point(input.X, pictureBox1.Height - 10);
+                output = new Point(output.X, pictureBox1.Height - 10);
             if (input.X < 0)
-                output = new Point(0, input.Y);
+                output = new Point(0, output.Y);
             if (input.Y < 0)
-                output = new Point(input.X, 0);
+                output = new Point(output.X, 0);
 
             return output;
         }
@@ -1927,7 +1936,11 @@ namespace PageGen
                     
                     // since it is alwyas written, we must read in the background color for the page graphics
                     if (textBoxGraphicsFilename.Text != null && textBoxGraphicsFilename.Text != "" && File.Exists(textBoxGraphicsFilename.Text))
+                    {
+                        Bitmap previous = graphic;
                         graphic = new Bitmap(textBoxGraphicsFilename.Text);
+                        if (previous != null) previous.Dispose();
+                    }
                     line = reader.ReadLine();
                     // The value must lie between 0 and 255.
                     trackBarBackgroundColor.Value = Convert.ToInt32(line);

@@ -174,6 +174,8 @@ namespace PageGen.Tests
             try
             {
                 drop(f, dir);
+                List<string> count = new List<string>();
+                C<StatusBar>(f, "statusBar1").TextChanged += (s, e) => count.Add(C<Label>(f, "labelExclusionCnt").Text);
                 key(f, Keys.Left, 2);
                 CheckBox exclude = C<CheckBox>(f, "checkBoxExclude");
                 exclude.Checked = true;
@@ -184,9 +186,11 @@ namespace PageGen.Tests
                 key(f, Keys.Left, 1);
                 Assert.True(exclude.Checked);
                 exclude.Checked = false;
+                count.Clear();
                 click(f, "checkBoxExclude_Click");
                 Assert.Contains("small/b.png", page(dir));
                 Assert.Equal(0, f.GroupStats.exclusions);
+                Assert.All(count, c => Assert.Equal("0", c));
             }
             finally { TestEnv.CloseMainWindow(f); }
         }
@@ -266,6 +270,13 @@ namespace PageGen.Tests
                 click(f, "buttonBegin_Click");
                 Assert.True(non_white(medium) > plain + 1000);
                 w.Close();
+                // another album and no overlay file anywhere: the form shows the text set before
+                File.Delete(Path.Combine(cfg, "PhotoPageGen", "watermark_settings.txt"));
+                drop(f, album());
+                click(f, "buttonOverlay_Click");
+                w = C<Watermark>(f, "overlay_form");
+                Assert.Equal("SAMPLE", w.textBoxWatermark.Text);
+                w.Close();
             }
             finally { TestEnv.CloseMainWindow(f); }
         }
@@ -336,6 +347,11 @@ namespace PageGen.Tests
                 drop(f, made);
                 C<Button>(f, "buttonForward").PerformClick();
                 Assert.Equal(1, current());
+                // its folder taken away: Regenerate leaves it be
+                Directory.Move(made, made + "_gone");
+                click(f, "buttonBegin_Click");
+                Assert.Equal("Regenerate", C<Button>(f, "buttonBegin").Text);
+                Directory.Move(made + "_gone", made);
             }
             finally { TestEnv.CloseMainWindow(f); }
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
@@ -32,6 +33,41 @@ namespace PageGen.Tests
                 new object[] { s.DefaultSiteWidth, s.MainImageWidth, s.DefaultThumbnailHeight, s.LightBox,
                     s.LightBoxDisplayCaptions, s.Copyright, s.UseDateTimeChecks, s.AdminName });
             Assert.Equal("boss", File.ReadAllText(Path.Combine(cfg, "PhotoPageGen", "Admin.txt")));
+        }
+
+        [Fact]
+        public void Settings_defaults_take_effect_only_on_Apply()
+        {
+            string cfg = TestEnv.FreshConfig(), dir = TestEnv.TempDir(), medium = Path.Combine(dir, "medium", "a.jpg");
+            TestEnv.Jpeg(Path.Combine(dir, "a.jpg"));
+            Form1 f = TestEnv.OpenMainWindow(cfg);
+            Settings handled = null;
+            bool apply = false;
+            EventHandler idle = (sender, e) =>
+            {
+                Settings dialog = TestEnv.Get<Settings>(f, "settings_form");
+                if (dialog != null && dialog != handled && dialog.Visible)
+                {
+                    handled = dialog;
+                    dialog.buttonDefaults.PerformClick();
+                    if (apply) dialog.buttonApply.PerformClick();
+                    dialog.Close();
+                }
+            };
+            Application.Idle += idle;
+            try
+            {
+                TestEnv.Call(f, "panel_Out_DragDrop", f, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { dir }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+                // Defaults, then closed: Regenerate still makes 300 wide copies
+                TestEnv.Call(f, "buttonSettings_Click", f, EventArgs.Empty);
+                TestEnv.Call(f, "buttonBegin_Click", f, EventArgs.Empty);
+                using (Image m = Image.FromFile(medium)) Assert.Equal(300, m.Width);
+                // Defaults, then Apply: the copies are made again at the default 2000
+                apply = true;
+                TestEnv.Call(f, "buttonSettings_Click", f, EventArgs.Empty);
+                using (Image m = Image.FromFile(medium)) Assert.Equal(2000, m.Width);
+            }
+            finally { Application.Idle -= idle; TestEnv.CloseMainWindow(f); }
         }
 
         [Fact]

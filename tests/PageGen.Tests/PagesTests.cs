@@ -85,7 +85,7 @@ namespace PageGen.Tests
         public void Job3_dropped_link_and_csv_give_three_players_and_the_video_editor_changes_them()
         {
             string cfg = TestEnv.FreshConfig(), dir = TestEnv.TempDir(), csv = Path.Combine(TestEnv.TempDir(), "videos.csv");
-            File.WriteAllText(csv, "Song,https://www.youtube.com/watch?v=BBB222\r\nTalk,https://www.youtube.com/watch?v=CCC333&t=7\r\n");
+            File.WriteAllText(csv, "Song,https://www.youtube.com/watch?v=BBB222\r\nList,https://www.youtube.com/playlist\r\nTalk,https://www.youtube.com/watch?v=CCC333&t=7\r\n");
             Form1 f = album(cfg, dir, "a.jpg");
             try
             {
@@ -98,10 +98,13 @@ namespace PageGen.Tests
                 Assert.Equal(3, count(p, "<iframe"));
 
                 TestEnv.Call(f, "comboBoxVideos_DropDown", f, EventArgs.Empty);
-                C<TextBox>(f, "textBoxVideos").Text = "DDD444, 560 x 315";
-                TestEnv.Call(f, "textBoxVideos_KeyUp", f, new KeyEventArgs(Keys.Escape));
+                // lines typed into the editor end in '\n' alone under Mono
+                C<TextBox>(f, "textBoxVideos").Text = "DDD444, 560 x 315\nNote, a box";
+                Assert.False(TestEnv.ClosingErrorBoxes(() => TestEnv.Call(f, "textBoxVideos_KeyUp", f, new KeyEventArgs(Keys.Escape))));
                 p = page(dir);
                 Assert.Equal(1, count(p, "<iframe"));
+                Assert.Contains("Note, a box\n<br>", p);
+                Assert.Equal("1 videos", C<Label>(f, "labelVideoCount").Text);
                 Assert.Contains("<iframe width=\" 560 \" height=\" 315\" src=\"https://www.youtube.com/embed/DDD444?rel=0\"", p);
             }
             finally { TestEnv.CloseMainWindow(f); }
@@ -294,6 +297,10 @@ namespace PageGen.Tests
                 TestEnv.Call(f, "textBoxSlideshowSeconds_KeyUp", f, new KeyEventArgs(Keys.Return));
                 Assert.Equal("2", C<TextBox>(f, "textBoxSlideshowSeconds").Text);
                 Assert.Contains("<div class=\"sss\" data-delay=\"2000\">", page(dir, "slideshow.html"));
+                // the album's folder taken away: a dropped link is refused by the error box, and the window goes on
+                Directory.Move(dir, dir + "_gone");
+                Assert.True(TestEnv.ClosingErrorBoxes(() => drop(f, DataFormats.Text, "https://www.youtube.com/watch?v=AAA111")));
+                Directory.Move(dir + "_gone", dir);
             }
             finally { TestEnv.CloseMainWindow(f); }
 

@@ -1,8 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -25,6 +23,7 @@ namespace PageGen.Tests
             bg.SelectedIndex = bg.Items.IndexOf("Wood 2");
             C<CheckBox>(f, "checkBoxSlideshow").Checked = true;
             C<TextBox>(f, "textBoxTitle").Text = "Trip";
+            C<ComboBox>(f, "comboBoxDescription").Text = "Day one\nDay two";   // as Mono's text box ends a line
             C<ComboBox>(f, "comboBoxVideos").Text = "abc12, 400 x 250";
             TestEnv.Set(typeof(Form1), "thumbnail_scale_factor", 0.7);
             f.Location = new Point(123, 45);
@@ -44,6 +43,7 @@ namespace PageGen.Tests
             Assert.Equal("", C<TextBox>(g, "textBoxTitle").Text);   // the title is the album's
             TestEnv.Call(g, "retrieve_settings", album + "\\PPG_settings.txt", false);
             Assert.Equal("Trip", C<TextBox>(g, "textBoxTitle").Text);
+            Assert.Equal("Day one\r\nDay two", C<ComboBox>(g, "comboBoxDescription").Text);
             Assert.Equal("abc12, 400 x 250", C<ComboBox>(g, "comboBoxVideos").Text);
         }
 
@@ -80,6 +80,7 @@ namespace PageGen.Tests
             Form1 g = new Form1();
             TestEnv.Call(g, "buttonAlbumLog_Click", null, EventArgs.Empty);
             ListView lv = C<AlbumLog>(g, "albumlogform").listView1;
+            Assert.False(TestEnv.Get<bool>(lv, "updating"));   // Mono's ListView paints its headers only out of BeginUpdate
             Assert.Equal(2, lv.Items.Count);
             Assert.Equal(a2, lv.Items[0].SubItems[5].Text);
             Assert.Equal("http://example.org/a1", lv.Items[1].SubItems[8].Text);
@@ -89,17 +90,9 @@ namespace PageGen.Tests
             Assert.Equal(Cursors.Hand, lv.Cursor);
 
             // the deleted album's name: the same answer as its folder, and nothing opened
-            string said = null, target = TestEnv.Get<string>(typeof(Form1), "target");
-            EventHandler idle = (s, e) =>
-            {
-                foreach (Form box in new List<Form>(Application.OpenForms.Cast<Form>()))
-                    if (box.Text == "ERROR...") { said = box.Text; box.Close(); }
-            };
-            Application.Idle += idle;
+            string target = TestEnv.Get<string>(typeof(Form1), "target");
             cell = lv.Items[1].SubItems[1].Bounds;
-            try { TestEnv.Call(g, "listView1_MouseUp", lv, new MouseEventArgs(MouseButtons.Left, 1, cell.X + 2, cell.Y + 2, 0)); }
-            finally { Application.Idle -= idle; }
-            Assert.Equal("ERROR...", said);
+            Assert.True(TestEnv.ClosingErrorBoxes(() => TestEnv.Call(g, "listView1_MouseUp", lv, new MouseEventArgs(MouseButtons.Left, 1, cell.X + 2, cell.Y + 2, 0))));
             Assert.Equal(target, TestEnv.Get<string>(typeof(Form1), "target"));
             C<AlbumLog>(g, "albumlogform").Close();
         }

@@ -60,7 +60,7 @@ namespace PageGen.Tests
                 p.textBoxPassword.Text = password;
                 p.textBoxWebAddress.Text = "http://example.test/";
                 p.comboBoxFTPDirectory.Text = "albums";
-                (tab == 1 ? p.textBoxLinkToShare : p.textBoxLinkToShareBitBalloon).Text = link;
+                (tab == 1 ? p.textBoxLinkToShare : tab == 4 ? p.textBoxODAccount : p.textBoxLinkToShareBitBalloon).Text = link;
                 p.tabControl1.SelectedIndex = tab;
                 p.buttonPublish.PerformClick();
             });
@@ -181,6 +181,11 @@ namespace PageGen.Tests
                 Press(p, 1, "", 1, "https://drive.example/gd/trip");
                 Shut(p);
                 Assert.Equal("https://drive.example/gd/trip", Url(f));
+                // the OneDrive tab, in the window opened again
+                p = Window(f);
+                Press(p, 1, "", 4, "https://onedrive.example/od/trip");
+                Shut(p);
+                Assert.Equal("https://onedrive.example/od/trip", Url(f));
             }
             finally { Close(f, p); }
         }

@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -106,6 +108,21 @@ namespace PageGen.Tests
                 f.Write(tiff, 0, tiff.Length);
                 f.Write(jpg, 2, jpg.Length - 2);
             }
+        }
+
+        /// <summary>Runs act; an "ERROR..." box that it opens is closed. Says whether one was.</summary>
+        public static bool ClosingErrorBoxes(Action act)
+        {
+            bool said = false;
+            EventHandler idle = (s, e) =>
+            {
+                foreach (Form box in new List<Form>(Application.OpenForms.Cast<Form>()))
+                    if (box.Text == "ERROR...") { said = true; box.Close(); }
+            };
+            Application.Idle += idle;
+            try { act(); }
+            finally { Application.Idle -= idle; }
+            return said;
         }
 
         const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
