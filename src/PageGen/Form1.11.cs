@@ -209,7 +209,7 @@ namespace PageGen
                 return;
             }
             update_video_count(true);
-            if (Directory.Exists(target) && count_imagefiles(target) == 0 && videos_present())
+            if (count_imagefiles(target) == 0 && videos_present())
             {
                 videos_only = true;
                 initialize_panel(videos_only);

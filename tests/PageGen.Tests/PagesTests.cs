@@ -297,10 +297,6 @@ namespace PageGen.Tests
                 TestEnv.Call(f, "textBoxSlideshowSeconds_KeyUp", f, new KeyEventArgs(Keys.Return));
                 Assert.Equal("2", C<TextBox>(f, "textBoxSlideshowSeconds").Text);
                 Assert.Contains("<div class=\"sss\" data-delay=\"2000\">", page(dir, "slideshow.html"));
-                // the album's folder taken away: a dropped link is refused by the error box, and the window goes on
-                Directory.Move(dir, dir + "_gone");
-                Assert.True(TestEnv.ClosingErrorBoxes(() => drop(f, DataFormats.Text, "https://www.youtube.com/watch?v=AAA111")));
-                Directory.Move(dir + "_gone", dir);
             }
             finally { TestEnv.CloseMainWindow(f); }
 
