@@ -939,10 +939,9 @@ namespace PageGen
             if (mask_events == false)
             {
                 this.needs_publishing(true, "Site width changed");
-                site_width = (int)parse_text_into_number(textBoxSiteWidth.Text, this.Settings.DefaultSiteWidth);
+                update_site_width(textBoxSiteWidth.Text);
                 if (e.KeyCode == Keys.Return)
                 {
-                    update_site_width(textBoxSiteWidth.Text);
                     e.SuppressKeyPress = true;
                     e.Handled = true;
 
